@@ -1,0 +1,3 @@
+namespace WindAnalysis.Report.Fig30_4_4
+{
+}

@@ -1,0 +1,72 @@
+namespace WindAnalysis.Report.Fig68A_D
+{
+    /// <summary>
+    /// Same row shape as Fig68A_D_Page6's page 5 counterpart, kept as its own type so each page
+    /// binds to its own data source.
+    /// </summary>
+    class Fig68A_D_Page6_DesignWindForces_Fields
+    {
+        #region Fields
+        private string _height;
+        private string _area;
+        private string _p;
+        private string _force;
+        private string _shear;
+        private string _moment;
+        #endregion
+
+        #region Constructor
+        /// <summary>
+        /// Argument order is height, area, p, force, shear, moment. Mixing them up compiles but
+        /// swaps report columns.
+        /// </summary>
+        public Fig68A_D_Page6_DesignWindForces_Fields(string height,
+            string area,
+            string p,
+            string force,
+            string shear,
+            string moment)
+        {
+            _height = height;
+            _area = area;
+            _p = p;
+            _force = force;
+            _shear = shear;
+            _moment = moment;
+        }
+        #endregion
+
+        #region Properties
+
+        public string Height
+        {
+            get { return _height; }
+        }
+
+        public string Area
+        {
+            get { return _area; }
+        }
+
+        public string P
+        {
+            get { return _p; }
+        }
+
+        public string Force
+        {
+            get { return _force; }
+        }
+
+        public string Shear
+        {
+            get { return _shear; }
+        }
+
+        public string Moment
+        {
+            get { return _moment; }
+        }
+        #endregion
+    }
+}

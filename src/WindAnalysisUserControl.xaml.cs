@@ -1560,7 +1560,7 @@ namespace WindAnalysis
                 }
 
                 //Initiate Wind Areas UI and assign UI values
-                using (GUI.WindAreas WindAreas = new GUI.WindAreas())
+                using (WindAreas WindAreas = new WindAreas())
                 {
                     GlobalData.WA_frmWindArea = WindAreas;
                     GlobalData.WArea_txtZone1 = WindAreas.WindAreas_txtZone1;
@@ -1586,7 +1586,7 @@ namespace WindAnalysis
                 }
 
                 //Initiate Heading UI and assign UI values
-                using (GUI.Headings Headings = new GUI.Headings())
+                using (Headings Headings = new Headings())
                 {
                     GlobalData.WA_frmHeading = Headings;
                     GlobalData.Headings_txtCompanyName = Headings.Headings_txtCompanyName;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using WindAnalysis.ExceptionHandler;
 using WindAnalysis.Properties;
-using WindAnalysis.Report.ErrorLog;
 using WindAnalysis.WAnalysis;
 
 namespace WindAnalysis.GUI

@@ -4,7 +4,6 @@ namespace WindAnalysis.GUI
     using System.Windows;
     using System.Windows.Controls;
     using WindAnalysis;
-    using WindAnalysis.Helper;
     using WindAnalysis.WAnalysis;
     using WindAnalysis.ExceptionHandler;
     using WindAnalysis.Properties;

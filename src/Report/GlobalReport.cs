@@ -6,7 +6,6 @@ using WindAnalysis.WAnalysis;
 using WindAnalysis.Report.Helper;
 using WindAnalysis.Report.SimplifiedProcedure;
 using WindAnalysis.Report.AnalyticalProcedure;
-using WindAnalysis.UnitSystem;
 using WindAnalysis.Result;
 
 namespace WindAnalysis.Report
@@ -184,7 +183,7 @@ namespace WindAnalysis.Report
         /// ascending order, whose key is at or below the value, or 0 when even the first key is
         /// larger.
         /// </summary>
-        public float GetVLookupValue(float value, float[,] range, int colPos, int startRow)
+        public float GetVLookupValue(float value, float[,] range, int colPos, int startRow = 1)
         {
             try
             {
@@ -220,7 +219,7 @@ namespace WindAnalysis.Report
         /// 3. Out-of-range positions return -1 instead of throwing, so -1 cannot be told apart from
         /// a stored -1.
         /// </summary>
-        public float GetIndexValue(float[,] range, int rowPos, int colPos, int startRow)
+        public float GetIndexValue(float[,] range, int rowPos, int colPos, int startRow = 1)
         {
             try
             {
@@ -303,7 +302,7 @@ namespace WindAnalysis.Report
         /// <summary>
         /// Spreadsheet CHOOSE, so pos is 1-based.
         /// </summary>
-        public float Choose(int pos, float[] range)
+        public float Choose(int pos, params float[] range)
         {
             try
             {
@@ -319,7 +318,7 @@ namespace WindAnalysis.Report
             }
         }
 
-        public string Choose(int pos, string[] values)
+        public string Choose(int pos, params string[] values)
         {
             try
             {

@@ -6,14 +6,7 @@ using System.Drawing.Imaging;
 using System.Windows.Markup;
 
 using WindAnalysis.Report;
-using WindAnalysis.Classes;
-using WindAnalysis.View;
 using WindAnalysis.Report.JobInformation;
-using WindAnalysis.Report.ASCE_7_10.BuildingEnvelop;
-using WindAnalysis.Report.ASCE_7_10.BuildingGableRoof;
-using WindAnalysis.Report.ASCE_7_10.BuildingOpenBuildings;
-using WindAnalysis.Report.ASCE_7_10.BuildingHipRoof;
-using WindAnalysis.Report.ASCE_7_10.BuildingExteriorCladding;
 
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using WindAnalysis.WAnalysis.Data;
 using WindAnalysis.WAnalysis;
 
 namespace WindAnalysis.Report.GustFactor

@@ -170,6 +170,11 @@ namespace WindAnalysis.Report.Helper
             }
             sString1 = Strings.Mid(sString1, 1, iTempLoc - 1);
         }
+        ///1-based position of the first tab in the string, 0 when it has none.
+        public int TabPos(string sString1)
+        {
+            return Strings.InStr(1, sString1, "\t", CompareMethod.Binary);
+        }
         ///Checks to see if a string is empty.
         public bool EmptyStr(string sString1)
         {

@@ -85,10 +85,9 @@ namespace WindAnalysis.Report.Fig619A_A
                 obj = null;
                 jinfo = null;
                 
-                // Every parameter the .rdlc declares must be included here. The "equation" entry
-                // appears twice in the list.
+                // Every parameter the .rdlc declares must be included here.
                 reportViewer.LocalReport.SetParameters(new ReportParameter[] {expCategory,alpha,zg,basicWindSpeed,category,impFactor,meanRoofHeight,airDensity,constant,kz,kd,meanSeaLevel,kzth,topography,unitLabel,
-                lh,h,h_lh,k1,x,x_lh,k2Value,k2Label,z_lh,k3_h, company, project, subject, loc, file, date, eng,equalTo,roofAngle,catConstant,dimension,zone1,zone2,zone3,heading,hideK2Label,zlhLabel,equation,equation});
+                lh,h,h_lh,k1,x,x_lh,k2Value,k2Label,z_lh,k3_h, company, project, subject, loc, file, date, eng,equalTo,roofAngle,catConstant,dimension,zone1,zone2,zone3,heading,hideK2Label,zlhLabel,equation});
                 // The handler supplies the row data only when the subreport is requested, since
                 // subreport data cannot be set in advance.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);

@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Reporting.WinForms;
 using WindAnalysis.WAnalysis;
 using WindAnalysis.Report.JobInformation;
-using WindAnalysis.Report.DesignCriteria;
 using WindAnalysis.Report.Topogarphy_SubReport;
 using WindAnalysis.Report.GustFactor;
 namespace WindAnalysis.Report.Fig619A_B
@@ -345,7 +344,7 @@ namespace WindAnalysis.Report.Fig619A_B
 
             objReportParameter_Topography_heading,objReportParameter_Topography_hideK2Label,objReportParameter_Topography_zlhLabel,
 
-            objReportParameter_equation,objReportParameter_equation
+            objReportParameter_equation
             });
 
             // The handler reads the two field lists only when the subreport is processed. That

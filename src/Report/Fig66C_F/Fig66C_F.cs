@@ -297,7 +297,7 @@ namespace WindAnalysis.Report.Fig66C_F
                 #endregion
 
                 #region Gust Factor
-                GustFactor objGustFactor = new GustFactor();
+                Helper.GustFactor objGustFactor = new Helper.GustFactor();
 
                 ReportParameter reportParaZmin = new ReportParameter("zmin", objGustFactor.Zmin.ToString("N2") + " ft");
                 ReportParameter reportParaE = new ReportParameter("e", objGustFactor.E.ToString("N3"));
@@ -2015,7 +2015,7 @@ namespace WindAnalysis.Report.Fig66C_F
         {
             try
             {
-                GustFactor objGustFactor = new GustFactor();
+                Helper.GustFactor objGustFactor = new Helper.GustFactor();
                 return objGustFactor.G;
             }
             catch (Exception exp)

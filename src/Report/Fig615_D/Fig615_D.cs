@@ -43,9 +43,9 @@ namespace WindAnalysis.Report.Fig615_D
         private float ParapetGCpiPlus;
         private float ParapetGCpiMinus;
         private int EnclosureClassificationSelectedIndex;
-        private int D325;
+        private float D325;
         private int D320;
-        private int F325;
+        private float F325;
         private int F320;
         private int B159Index_B153_B157;
         private int B147Index_B141_B145;
@@ -474,7 +474,7 @@ namespace WindAnalysis.Report.Fig615_D
 
                 objReturn.Add(new Fig615_D_SubReport_DesignWindPressure_Fields()
                 {
-                    Zone = "3-Span A",
+                    Zone = "3-Span BCD",
                     Qh = sQh,
                     GCpPlus = EPCGCpPlus3.ToString("N2"),
                     GCpMinus = EPCGCpMinus3.ToString("N2"),
@@ -488,7 +488,7 @@ namespace WindAnalysis.Report.Fig615_D
 
                 objReturn.Add(new Fig615_D_SubReport_DesignWindPressure_Fields()
                 {
-                    Zone = "3-Span BCD",
+                    Zone = "3-Span A",
                     Qh = sQh,
                     GCpPlus = EPCGCpPlus4.ToString("N2"),
                     GCpMinus = EPCGCpMinus4.ToString("N2"),
@@ -785,9 +785,9 @@ namespace WindAnalysis.Report.Fig615_D
             D159 = ((D161 - D160) / (GlobalData._GlobalReport.GetLog(B161) - GlobalData._GlobalReport.GetLog(B160))) * (GlobalData._GlobalReport.GetLog(B159) - GlobalData._GlobalReport.GetLog(B160)) + D160;
 
             //Part B	
-            D325 = Convert.ToInt32(_arrFigure67BZone3_Area[5, 2]);
+            D325 = Convert.ToSingle(_arrFigure67BZone3_Area[5, 2]);
             D320 = Convert.ToInt32(_arrFigure67BZone3_Area[0, 2]);
-            F325 = Convert.ToInt32(_arrFigure67BZone3_Area[5, 4]);
+            F325 = Convert.ToSingle(_arrFigure67BZone3_Area[5, 4]);
             F320 = Convert.ToInt32(_arrFigure67BZone3_Area[0, 4]);
             // The bracketing rows for the roof zones are found before any CalculateEPCG method
             // runs. Those methods read B303, B304, B315, B316, B328 and B329 from fields, so this
@@ -809,9 +809,7 @@ namespace WindAnalysis.Report.Fig615_D
             D327 = B327 >= 1000 ? D325 : ((D329 - D328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328))) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + D328;
             F329 = GlobalData._GlobalReport.GetVLookupValue(B329, _arrFigure67BZone3_Area, F320, 2);
             F328 = GlobalData._GlobalReport.GetVLookupValue(B328, _arrFigure67BZone3_Area, F320, 2);
-            // The 1000 cap here tests D327, a coefficient, not the area B327. The operands stay
-            // exactly as they are, so the Part B results keep their meaning.
-            F327 = D327 >= 1000 ? F325 : ((F329 - F328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328))) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + F328;
+            F327 = B327 >= 1000 ? F325 : ((F329 - F328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328))) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + F328;
             // These calls depend on every field set above, including D327 and F327, and on the
             // bracketing areas. They must stay last in this method.
             EPCGCpPlus1 = CalculateEPCGCpPlus1();
@@ -911,9 +909,8 @@ namespace WindAnalysis.Report.Fig615_D
             float D329 = GlobalData._GlobalReport.GetVLookupValue(B329, _arrFigure67BZone3_Area, D332, 2);
             float D328 = GlobalData._GlobalReport.GetVLookupValue(B328, _arrFigure67BZone3_Area, D332, 2);
             // The local D325 and D329 hide the fields of the same names, so this line reads the
-            // local values. D327, however, is still the field set in CalculateFieldsValue, which
-            // must run before this method.
-            float D325 = D327 >= 1000 ? D331 : ((D329 - D328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328))) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + D328;
+            // local values.
+            float D325 = B327 >= 1000 ? D331 : ((D329 - D328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328))) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + D328;
             float F329 = GlobalData._GlobalReport.GetVLookupValue(B329, _arrFigure67BZone3_Area, F332, 2);
             float F328 = GlobalData._GlobalReport.GetVLookupValue(B328, _arrFigure67BZone3_Area, F332, 2);
             float F325 = B327 >= 1000 ? F331 : ((F329 - F328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328))) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + F328;

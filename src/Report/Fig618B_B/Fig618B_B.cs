@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
 using WindAnalysis.WAnalysis;
-using WindAnalysis.Report.Table_B_3;
-using WindAnalysis.Report.Fig512B_C;
 using WindAnalysis.Report.GustFactor;
-using WindAnalysis.Report.Fig622B_J;
 using WindAnalysis.Report.Topogarphy_SubReport;
 using WindAnalysis.Report.JobInformation;
 

@@ -1,5 +1,3 @@
-using WindAnalysis.SorterClass;
-
 namespace WindAnalysis.Report.Fig618B_F
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using WindAnalysis.WAnalysis;
-using WindAnalysis.Report.ExposureCategoryCheck;
 using WindAnalysis.Report.JobInformation;
 using WindAnalysis.Report.GustFactor;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
-using WindAnalysis.Report.Normal_Wind;
 using System.Windows;
 using WindAnalysis.Report.Topogarphy_SubReport;
 using WindAnalysis.Report.JobInformation;

@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
 using WindAnalysis.Report.Topogarphy_SubReport;
-using WindAnalysis.Report.OutsideExposureSpecialWindRegions;
-using WindAnalysis.Report.GustFactorEffect;
 using WindAnalysis.Report.GustFactor;
-using WindAnalysis.Report.Fig618D_2;
-using WindAnalysis.HelperMethod;
 using WindAnalysis.WAnalysis;
-using WindAnalysis.Report.Pressure;
 
 namespace WindAnalysis.Report.Fig618D_B
 {

@@ -450,6 +450,14 @@ namespace WindAnalysis.WAnalysis
 
         public static RadioButton[] F68_optCondition = new RadioButton[2];
 
+        /// <summary>
+        /// Positions in F68_optCondition: 0 roof on elevated structure.
+        /// </summary>
+        public enum ConditionGroup
+        {
+            NormalWinwardSurfaceCondition = 0
+        }
+
         public static TextBox F68_txtLeewardWall = new TextBox();
 
         public static TextBox F68_txtHl = new TextBox();
@@ -487,6 +495,14 @@ namespace WindAnalysis.WAnalysis
 
         public static RadioButton[] AP_GM_Intervals_optHeights = new RadioButton[6];
         public static RadioButton[] AP_GM_Intervals_optOrders = new RadioButton[2];
+        /// <summary>
+        /// Positions in AP_GM_Intervals_optOrders: 0 descending, 1 ascending.
+        /// </summary>
+        public enum OrderGroup
+        {
+            highToLow = 0,
+            lowToHigh = 1
+        }
         public static string AP_GM_Intervals_sUserDefindeGridCol1;
         public static string AP_GM_Intervals_sUserDefindeGridCol2;
         public static string AP_GM_Intervals_sUserDefindeGridCol3; 

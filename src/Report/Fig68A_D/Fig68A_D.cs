@@ -5,6 +5,7 @@ using Microsoft.Reporting.WinForms;
 using WindAnalysis.Report.JobInformation;
 using WindAnalysis.Report.Helper;
 using WindAnalysis.Report.Topogarphy_SubReport;
+using WindAnalysis.WAnalysis;
 
 namespace WindAnalysis.Report.Fig68A_D
 {

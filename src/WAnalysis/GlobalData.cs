@@ -282,6 +282,7 @@ namespace WindAnalysis.WAnalysis
         public static Slider F610_sldRoofAngle = new Slider();
         public static CheckBox F610_chkIncludeCombinedNetPressure = new CheckBox();
         public static TextBox F610_txtParapetElevation = new TextBox();
+        public static TextBox Fig28_4_1_txtParapetElevation = new TextBox();
 
         //F-611 Controls
 
@@ -378,6 +379,12 @@ namespace WindAnalysis.WAnalysis
         public static RadioButton[] F618_optRoofType = new RadioButton[4];
         public static CheckBox F618_chkNoteApplies = new CheckBox();
 
+        //Free Roofs Controls
+
+        public static TextBox Free_Roofs_txtRoofAngle = new TextBox();
+        public static Slider Free_Roofs_sldRoofAngle = new Slider();
+        public static TextBox Free_Roofs_txtH_L = new TextBox();
+
         //F-619A Controls
 
         public static TextBox F619A_txtRoofAngle = new TextBox();
@@ -387,6 +394,24 @@ namespace WindAnalysis.WAnalysis
         public static TextBox F619A_txt2 = new TextBox();
         public static TextBox F619A_txt3 = new TextBox();
         public static RadioButton[] F619A_optRoofType = new RadioButton[3];
+
+        //F-30.8-1, F-30.8-2, F-30.8-3 Controls
+
+        public static TextBox F30_8_1_txtRoofAngle = new TextBox();
+        public static TextBox F30_8_1_txtDimension = new TextBox();
+        public static TextBox F30_8_1_txt1 = new TextBox();
+        public static TextBox F30_8_1_txt2 = new TextBox();
+        public static TextBox F30_8_1_txt3 = new TextBox();
+        public static TextBox F30_8_2_txtRoofAngle = new TextBox();
+        public static TextBox F30_8_2_txtDimension = new TextBox();
+        public static TextBox F30_8_2_txt1 = new TextBox();
+        public static TextBox F30_8_2_txt2 = new TextBox();
+        public static TextBox F30_8_2_txt3 = new TextBox();
+        public static TextBox F30_8_3_txtRoofAngle = new TextBox();
+        public static TextBox F30_8_3_txtDimension = new TextBox();
+        public static TextBox F30_8_3_txt1 = new TextBox();
+        public static TextBox F30_8_3_txt2 = new TextBox();
+        public static TextBox F30_8_3_txt3 = new TextBox();
 
         //F-66 Controls
         public static TextBox F66_txtLeewardWall = new TextBox();
@@ -401,12 +426,24 @@ namespace WindAnalysis.WAnalysis
         public static TextBox F66_txtHl = new TextBox();
         public static TextBox F66_txtArea = new TextBox();
 
+        //Sec-27.6 Controls
+        public static TextBox Sec27_6_txtRoofAngle = new TextBox();
+        public static TextBox Sec27_6_txtParapetHeight = new TextBox();
+        public static TextBox Sec27_6_txtRatio = new TextBox();
+
         //F-620 Controls
         public static TextBox F620_txtHorizontalDimension = new TextBox();
         public static TextBox F620_txtVerticalDimension = new TextBox();
         public static TextBox F620_txtHeightToTop = new TextBox();
         public static TextBox F620_txtRatioOfSolidArea = new TextBox();
         public static TextBox F620_txtHorizontalDimensionReturnCorner = new TextBox();
+
+        //F-29.4-1 Controls
+        public static TextBox F29_4_1_txtHorizontalDimension = new TextBox();
+        public static TextBox F29_4_1_txtVerticalDimension = new TextBox();
+        public static TextBox F29_4_1_txtHeightToTop = new TextBox();
+        public static TextBox F29_4_1_txtRatioOfSolidArea = new TextBox();
+        public static TextBox F29_4_1_txtHorizontalDimensionReturnCorner = new TextBox();
 
         //F-621 Controls
 
@@ -420,6 +457,18 @@ namespace WindAnalysis.WAnalysis
         public static string F621_sFrcCoeChimGridCol2;
         public static string F621_sFrcCoeChimGridCol3;
         public static DataGrid F621_grdFrcCoeChim = new DataGrid();
+
+        //F-29.5-1 Controls
+
+        public static RadioButton[] F29_5_1_optCrossSection = new RadioButton[7];
+        public static string F29_5_1_sFrcCoeChimGridCol1;
+        public static string F29_5_1_sFrcCoeChimGridCol2;
+        public static string F29_5_1_sFrcCoeChimGridCol3;
+        public static DataGrid F29_5_1_grdFrcCoeChim = new DataGrid();
+
+        //Sec-29.5.1 Controls
+        public static TextBox Sec29_5_1_txtAf_horiz = new TextBox();
+        public static TextBox Sec29_5_1_txtAf_vert = new TextBox();
 
         //F-622 Controls
         public static RadioButton[] F622_optTowerCross = new RadioButton[2];
@@ -520,6 +569,15 @@ namespace WindAnalysis.WAnalysis
         public static TextBox WArea_txtZone3 = new TextBox();
         public static TextBox WArea_txtZone4 = new TextBox();
         public static TextBox WArea_txtZone5 = new TextBox();
+
+        //Sec-30.7 Controls
+
+        public static RadioButton[] Sec30_7_optRoofType = new RadioButton[4];
+        public static TextBox Sec30_7_txtZone1 = new TextBox();
+        public static TextBox Sec30_7_txtZone2 = new TextBox();
+        public static TextBox Sec30_7_txtZone3 = new TextBox();
+        public static TextBox Sec30_7_txtZone4 = new TextBox();
+        public static TextBox Sec30_7_txtZone5 = new TextBox();
 
         #endregion Controls on Analytical Procedure TabItem - Wind Direction Area
 
@@ -2446,6 +2504,34 @@ namespace WindAnalysis.WAnalysis
         }
 
         /// <summary>
+        /// Calculates the dimension a used in Fig. 30.8-1 to 30.8-3
+        /// </summary>
+        public static void CalculateFreeRoofCCDimension_a()
+        {
+            float dWidth = _GlobalReportAP.Width;
+            if (_GlobalReportAP.Depth < _GlobalReportAP.Width)
+            {
+                dWidth = _GlobalReportAP.Depth;
+            }
+            Single a = (float)0.1 * dWidth;
+            if (a > 0.4 * _GlobalReportAP.MeanRoofHeight)
+            {
+                a = (float)0.4 * _GlobalReportAP.MeanRoofHeight;
+            }
+            if (a < 0.04 * dWidth)
+            {
+                a = (float)0.04 * dWidth;
+            }
+            if (a < 3)
+            {
+                a = 3;
+            }
+            F30_8_1_txtDimension.Text = a.ToString("N2");
+            F30_8_2_txtDimension.Text = a.ToString("N2");
+            F30_8_3_txtDimension.Text = a.ToString("N2");
+        }
+
+        /// <summary>
         /// Update the Topography controls
         /// </summary>
         public static void Update_AP_Topography()
@@ -2720,6 +2806,26 @@ namespace WindAnalysis.WAnalysis
             F621_sFrcCoeChimGridCol1 = F621_sFrcCoeChimGridCol1.Remove(F621_sFrcCoeChimGridCol1.Length - 1);
             F621_sFrcCoeChimGridCol2 = F621_sFrcCoeChimGridCol2.Remove(F621_sFrcCoeChimGridCol2.Length - 1);
             F621_sFrcCoeChimGridCol3 = F621_sFrcCoeChimGridCol3.Remove(F621_sFrcCoeChimGridCol3.Length - 1);
+        }
+
+        /// <summary>
+        /// Sets the Figure 29.5-1 grid values
+        /// </summary>
+        public static void SetFig29_5_1_GridValue()
+        {
+            F29_5_1_sFrcCoeChimGridCol1 = string.Empty;
+            F29_5_1_sFrcCoeChimGridCol2 = string.Empty;
+            F29_5_1_sFrcCoeChimGridCol3 = string.Empty;
+            DataView dvFrcCoeChim = (DataView)F29_5_1_grdFrcCoeChim.ItemsSource;
+            for (int i = 0; i < dvFrcCoeChim.Table.Rows.Count; i++)
+            {
+                F29_5_1_sFrcCoeChimGridCol1 += dvFrcCoeChim.Table.Rows[i][0].ToString().Trim() + ",";
+                F29_5_1_sFrcCoeChimGridCol2 += dvFrcCoeChim.Table.Rows[i][1].ToString().Trim() + ",";
+                F29_5_1_sFrcCoeChimGridCol3 += dvFrcCoeChim.Table.Rows[i][2].ToString().Trim() + ",";
+            }
+            F29_5_1_sFrcCoeChimGridCol1 = F29_5_1_sFrcCoeChimGridCol1.Remove(F29_5_1_sFrcCoeChimGridCol1.Length - 1);
+            F29_5_1_sFrcCoeChimGridCol2 = F29_5_1_sFrcCoeChimGridCol2.Remove(F29_5_1_sFrcCoeChimGridCol2.Length - 1);
+            F29_5_1_sFrcCoeChimGridCol3 = F29_5_1_sFrcCoeChimGridCol3.Remove(F29_5_1_sFrcCoeChimGridCol3.Length - 1);
         }
         private static void ValidateHeightOnSysStructOption()
         {

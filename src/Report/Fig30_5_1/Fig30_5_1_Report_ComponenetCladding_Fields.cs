@@ -1,5 +1,4 @@
 using System;
-using WindAnalysis.WAnalysis.Data;
 using System.Windows.Controls;
 
 namespace WindAnalysis.Report.Fig30_5_1

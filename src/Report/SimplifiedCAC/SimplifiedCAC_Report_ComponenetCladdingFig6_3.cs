@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using WindAnalysis.WAnalysis.GlobalData;
-using WindAnalysis.WAnalysis.MetalBuilding;
+using static WindAnalysis.WAnalysis.GlobalData;
 
 namespace WindAnalysis.Report.SimplifiedCAC
 {

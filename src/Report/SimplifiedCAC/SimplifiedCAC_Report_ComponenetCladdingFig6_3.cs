@@ -129,10 +129,7 @@ namespace WindAnalysis.Report.SimplifiedCAC
                 _lstPNet30Minus.Add(GetWallZone4_N());
                 _lstPNet30Minus.Add(GetWallZone5_N());
 
-                // This boundary is strict, unlike the roof branches above, which include 7. A roof
-                // angle of exactly 7 therefore takes the 0–7 roof tables but the 7–27 overhang
-                // tables.
-                if (_GlobalReportSP.RoofAngle < 7)
+                if (_GlobalReportSP.RoofAngle <= 7)
                 {
                     _lstPNet30Minus.Add(GetOverhangZone2_0_7());
                     _lstPNet30Minus.Add(GetOverhangZone3_0_7());                   
@@ -246,7 +243,7 @@ namespace WindAnalysis.Report.SimplifiedCAC
 
                 // overhang
                 if (System.Math.Abs(Convert.ToDouble(_lstPNet30Minus[5])
-                    * _GlobalReport.UnitPressureValue*_GlobalReportSP.Kzt * Convert.ToSingle(_lstAdustmentFactor[5])
+                    * _GlobalReportSP.Kzt * Convert.ToSingle(_lstAdustmentFactor[5])
                     * Convert.ToSingle(_lstI[5])) < _GlobalReport.MinPressure)
                 {
 
@@ -258,7 +255,7 @@ namespace WindAnalysis.Report.SimplifiedCAC
                 else
                 {
                     float val = Convert.ToSingle(Math.Round(Convert.ToSingle(_lstPNet30Minus[5])
-                    * _GlobalReport.UnitPressureValue*_GlobalReportSP.Kzt * Convert.ToSingle(_lstAdustmentFactor[5])
+                    * _GlobalReportSP.Kzt * Convert.ToSingle(_lstAdustmentFactor[5])
                     * Convert.ToSingle(_lstI[5]),2));
                                        
                     _lstEndingMinus.Add(val);
@@ -266,7 +263,7 @@ namespace WindAnalysis.Report.SimplifiedCAC
 
                 // Same rule for overhang zone 3.
                 if (System.Math.Abs(Convert.ToDouble(_lstPNet30Minus[6])
-                    * _GlobalReport.UnitPressureValue*_GlobalReportSP.Kzt * Convert.ToDouble(_lstAdustmentFactor[6])
+                    * _GlobalReportSP.Kzt * Convert.ToDouble(_lstAdustmentFactor[6])
                     * Convert.ToDouble(_lstI[6])) < _GlobalReport.MinPressure)
                 {
                     float val = Convert.ToSingle(Math.Round(System.Math.Sign(Convert.ToSingle(_lstPNet30Minus[6])
@@ -278,7 +275,7 @@ namespace WindAnalysis.Report.SimplifiedCAC
                 else
                 {
                     float val = Convert.ToSingle(Math.Round(Convert.ToSingle(_lstPNet30Minus[6])
-                    * _GlobalReport.UnitPressureValue*_GlobalReportSP.Kzt * Convert.ToSingle(_lstAdustmentFactor[6])
+                    * _GlobalReportSP.Kzt * Convert.ToSingle(_lstAdustmentFactor[6])
                     * Convert.ToSingle(_lstI[6]),2));
                                         
                     _lstEndingMinus.Add(val);

@@ -331,7 +331,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
             // SetColIndex; column 0 holds the roof angle of each row.
             float[,] arrHZPressureZoneLoadCase = new float[,] { {0, 85, 90, 100, 105, 110, 120, 125, 130, 140, 145, 150, 170},     //A
                                                                 {25, 0.0f  , 0.0f , 0.0f  ,  0.0f ,  0.0f ,  0.0f ,  0.0f ,  0.0f ,  0.0f ,  0.0f ,  0.0f ,  0.0f } , 
-                                                                {30, 12.9f , 14.4f, 17.8f ,  19.6f,  21.6f,  25.7f,  27.9f,  30.1f,  35.0f,  35.7f,  40.1f,  51.5f } };
+                                                                {30, 12.9f , 14.4f, 17.8f ,  19.6f,  21.6f,  25.7f,  27.9f,  30.1f,  35.0f,  37.5f,  40.1f,  51.5f } };
             float zone = GetPs30Zone(arrHZPressureZoneLoadCase);
             return zone;
         }

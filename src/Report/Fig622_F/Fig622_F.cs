@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using WindAnalysis.Report.Helper;
 using WindAnalysis.Report.GustFactor;
-using WindAnalysis.Report.GableEndRigidWallStudies;
 using WindAnalysis.WAnalysis;
 using WindAnalysis.Report.Topogarphy_SubReport;
 using WindAnalysis.Report.JobInformation;
@@ -108,7 +107,7 @@ namespace WindAnalysis.Report.Fig622_F
                 WindAnalysis.Report.GustFactor.GustFactor objGustFactor = new WindAnalysis.Report.GustFactor.GustFactor();
                 Microsoft.Reporting.WinForms.ReportParameter rpZmin = new Microsoft.Reporting.WinForms.ReportParameter("zmin", objGustFactor.Zmin.ToString("N2") + " ft");
                 Microsoft.Reporting.WinForms.ReportParameter rpE = new Microsoft.Reporting.WinForms.ReportParameter("e", objGustFactor.E.ToString("N3"));
-                Microsoft.Reporting.WinForms.ReportParameter rpT = new Microsoft.Reporting.WinForms.ReportParameter("t", objGustFactor.T.ToString("N2") + " ft");
+                Microsoft.Reporting.WinForms.ReportParameter rpT = new Microsoft.Reporting.WinForms.ReportParameter("t", objGustFactor.l.ToString("N2") + " ft");
                 Microsoft.Reporting.WinForms.ReportParameter rpC = new Microsoft.Reporting.WinForms.ReportParameter("c", objGustFactor.C.ToString("N3"));
                 Microsoft.Reporting.WinForms.ReportParameter rpZ = new Microsoft.Reporting.WinForms.ReportParameter("z", objGustFactor.Z.ToString("N2") + " ft");
                 Microsoft.Reporting.WinForms.ReportParameter rpLz1 = new Microsoft.Reporting.WinForms.ReportParameter("lz1", objGustFactor.Lz1.ToString("N3"));

@@ -14,7 +14,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _mean_sea_level  = WAnalysis.GlobalData._GlobalReportAP.MeanSeaLevel;
+                Decimal _mean_sea_level  = (decimal)WAnalysis.GlobalData._GlobalReportAP.MeanSeaLevel;
                 // N2 rounds to two decimals and adds group separators for the current culture,
                 // e.g. 1234.567 becomes "1,234.57   ft" in en-US. Three spaces separate the value
                 // from the unit.
@@ -28,7 +28,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _density = WAnalysis.GlobalData._GlobalReportAP.AirDensity;
+                Decimal _density = (decimal)WAnalysis.GlobalData._GlobalReportAP.AirDensity;
                 // Four decimals are kept here, e.g. 0.07651 becomes "0.0765".
                 return _density.ToString("N4") + "   lb/cu ft";
             }
@@ -38,7 +38,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _constant = WAnalysis.GlobalData._GlobalReportAP.Constant;
+                Decimal _constant = (decimal)WAnalysis.GlobalData._GlobalReportAP.Constant;
                 // Five decimals are kept, e.g. 0.00256 stays "0.00256".
                 return _constant.ToString("N5");
             }
@@ -68,7 +68,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _IFactor = WAnalysis.GlobalData._GlobalReportAP.ImportanceFactor;
+                Decimal _IFactor = (decimal)WAnalysis.GlobalData._GlobalReportAP.ImportanceFactor;
                 return _IFactor.ToString("N2");
             }
         }
@@ -85,7 +85,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _alpha = WAnalysis.GlobalData._GlobalReportAP.Alpha;
+                Decimal _alpha = (decimal)WAnalysis.GlobalData._GlobalReportAP.Alpha;
                 return _alpha.ToString("N2");
             }
         }
@@ -94,7 +94,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _zg = WAnalysis.GlobalData._GlobalReportAP.Zg;
+                Decimal _zg = (decimal)WAnalysis.GlobalData._GlobalReportAP.Zg;
                 return _zg.ToString("N2") + "   ft";
             }
         }
@@ -103,7 +103,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _bws = WAnalysis.GlobalData._GlobalReportAP.BasicWindSpeed;
+                Decimal _bws = (decimal)WAnalysis.GlobalData._GlobalReportAP.BasicWindSpeed;
                 return _bws.ToString("N2") + "   mph";
             }
         }
@@ -112,7 +112,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _mrh = WAnalysis.GlobalData._GlobalReportAP.MeanRoofHeight;
+                Decimal _mrh = (decimal)WAnalysis.GlobalData._GlobalReportAP.MeanRoofHeight;
                 return _mrh.ToString("N2") + "   ft";
             }
         }
@@ -121,7 +121,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _kh = WAnalysis.GlobalData._GlobalReportAP.Kh;
+                Decimal _kh = (decimal)WAnalysis.GlobalData._GlobalReportAP.Kh;
                 return _kh.ToString("N2");
             }
         }
@@ -138,7 +138,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _kzth = WAnalysis.GlobalData._GlobalReportAP.Kzth;
+                Decimal _kzth = (decimal)WAnalysis.GlobalData._GlobalReportAP.Kzth;
                 return _kzth.ToString("N2");
             }
         }
@@ -159,7 +159,7 @@ namespace WindAnalysis.Report.Fig623_A
         {
             get
             {
-                Decimal _qh = WAnalysis.GlobalData._GlobalReportAP.Qh;
+                Decimal _qh = (decimal)WAnalysis.GlobalData._GlobalReportAP.Qh;
                 return _qh.ToString("N2");
             }
         }

@@ -1,6 +1,5 @@
 using Microsoft.Reporting.WinForms;
 using WindAnalysis.WAnalysis;
-using WindAnalysis.ExcelReporting;
 
 
 namespace WindAnalysis.Report.Fig623_B

@@ -1,5 +1,4 @@
 using System;
-using VBExcelFunction;
 using WindAnalysis.WAnalysis;
 
 namespace WindAnalysis.Report.Fig623_F

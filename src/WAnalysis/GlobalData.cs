@@ -2488,6 +2488,17 @@ namespace WindAnalysis.WAnalysis
         /// </summary>
         public static void CalculateFig619Dimension_a()
         {
+            Single a = Dimension_a();
+            // Written with "N2", so it is culture-formatted with two decimals and group
+            // separators, for example "1,234.50".
+            F619A_txtDimension.Text = a.ToString("N2");
+        }
+
+        /// <summary>
+        /// The dimension a of Fig. 6-19, shared by the free roof forms.
+        /// </summary>
+        private static Single Dimension_a()
+        {
             // Reads the dimensions from _GlobalReportAP rather than from the text boxes, so it
             // reflects whatever values were last pushed into that object.
             float dWidth = _GlobalReportAP.Width;
@@ -2514,9 +2525,7 @@ namespace WindAnalysis.WAnalysis
             {
                 a = 3;
             }
-            // Written with "N2", so it is culture-formatted with two decimals and group
-            // separators, for example "1,234.50".
-            F619A_txtDimension.Text = a.ToString("N2");
+            return a;
         }
 
         /// <summary>
@@ -2524,24 +2533,7 @@ namespace WindAnalysis.WAnalysis
         /// </summary>
         public static void CalculateFreeRoofCCDimension_a()
         {
-            float dWidth = _GlobalReportAP.Width;
-            if (_GlobalReportAP.Depth < _GlobalReportAP.Width)
-            {
-                dWidth = _GlobalReportAP.Depth;
-            }
-            Single a = (float)0.1 * dWidth;
-            if (a > 0.4 * _GlobalReportAP.MeanRoofHeight)
-            {
-                a = (float)0.4 * _GlobalReportAP.MeanRoofHeight;
-            }
-            if (a < 0.04 * dWidth)
-            {
-                a = (float)0.04 * dWidth;
-            }
-            if (a < 3)
-            {
-                a = 3;
-            }
+            Single a = Dimension_a();
             F30_8_1_txtDimension.Text = a.ToString("N2");
             F30_8_2_txtDimension.Text = a.ToString("N2");
             F30_8_3_txtDimension.Text = a.ToString("N2");

@@ -83,6 +83,7 @@ namespace WindAnalysis.ExceptionHandler
             if (_ErrorLog != null)
             {
                 _ErrorLog.Dispose();
+                ErrorLog.SetInstance = null;
                 _ErrorLog = null;
             }
         }

@@ -66,6 +66,7 @@ namespace WindAnalysis.GUI
                 // With any other enclosure classification, the qh option is forced on before both
                 // options are disabled, so the user cannot leave qz selected.
                 GlobalData.F617_optVelocityPressure[0].IsChecked = true;
+                _iVelocityPressure = 0;
                 GlobalData.F617_optVelocityPressure[0].IsEnabled = false;
                 GlobalData.F617_optVelocityPressure[1].IsEnabled = false;
                 GlobalData.F617_txtQiqz.IsEnabled = false;

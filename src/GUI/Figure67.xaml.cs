@@ -139,7 +139,7 @@ namespace WindAnalysis.GUI
                 }
                 fTemp = Convert.ToSingle(GlobalData.F67_txtD.Text);
                 // d = 0 passes this range check. Float division then gives Infinity, or NaN when f
-                // is also 0. Infinity fails the 0.50 upper check; NaN fails neither comparison.
+                // is also 0. Infinity fails the 0.50 upper check; NaN fails the 0.05 lower check.
                 if (fTemp < 0.00f || fTemp > 3000.00f)
                 {
                     GlobalData.F67_txtD.Focus();
@@ -165,7 +165,7 @@ namespace WindAnalysis.GUI
                 // The ratio must lie between 0.05 and 0.50. For example, f = 10 and d = 100 give
                 // 0.10, which passes; f = 3 and d = 100 give 0.03, which is rejected.
                 fTemp = Convert.ToSingle(GlobalData.F67_txtF.Text) / Convert.ToSingle(GlobalData.F67_txtD.Text);
-                if (fTemp < .05f)
+                if (!(fTemp >= .05f))
                 {
                     throw new ErrorCustomException("f / d must be greater than .05.");
                 }

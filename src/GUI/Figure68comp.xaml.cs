@@ -51,9 +51,10 @@ namespace WindAnalysis.GUI
             }
             else
             {
-                // Checking qi = qh here happens after _iVelocityPressure was captured, so Cancel
-                // restores the selection from before this forced change.
+                // Checking qi = qh here happens after _iVelocityPressure was captured, so the
+                // snapshot is updated to match and Cancel keeps the forced selection.
                 WAnalysis.GlobalData.F68Comp_optVelocityPressure[0].IsChecked = true;
+                _iVelocityPressure = 0;
                 WAnalysis.GlobalData.F68Comp_optVelocityPressure[0].IsEnabled = false;
                 WAnalysis.GlobalData.F68Comp_optVelocityPressure[1].IsEnabled = false;
                 WAnalysis.GlobalData.F68Comp_txtQiqz.IsEnabled = false;

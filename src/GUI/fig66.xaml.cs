@@ -237,9 +237,9 @@ namespace WindAnalysis.GUI
                 //Parapet
                 if (GlobalData.F66_chkIncludeCombinedNetPressure.IsChecked.Value)
                 {
-                    // The parapet elevation is validated only when the parapet box is checked and
-                    // "qi = qz" is selected at the same time.
-                    if (!GlobalData.F66_optVelocityPressure[0].IsChecked.Value)
+                    // The parapet elevation is validated whenever the parapet box is checked and
+                    // its elevation box is enabled.
+                    if (GlobalData.F66_txtParapetElevation.IsEnabled)
                     {
                         if (string.IsNullOrEmpty(GlobalData.F66_txtParapetElevation.Text))
                         {

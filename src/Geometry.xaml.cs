@@ -104,8 +104,8 @@ namespace WindAnalysis
         }
 
         /// <summary>
-        /// Sums the numeric interval heights. The running sum is checked against the range above 0
-        /// to at most 2000 after each row.
+        /// Sums the numeric interval heights. The total is checked against the range above 0
+        /// to at most 2000.
         /// </summary>
         private bool ValidateFields()
         {
@@ -130,19 +130,18 @@ namespace WindAnalysis
                             throw new RangeErrorCustomException("Value  : " + "0.000 " + "\n\n\n" + "Limit 1  : " + "1.000" + "\n" + "Limit 2  : " + "2000.000");
                         }
                     }
-                    // This check sits inside the loop, so it applies to the partial sum after each
-                    // row, not only to the final total.
-                    if (l_sSum_Result <= 0)
-                    {
-                        GlobalData.AP_GM_Intervals_grdUserDefinde.Focus();
-                        throw new RangeErrorCustomException("Value : " + l_sSum_Result + "\n\n\n" + "Limit 1: " + "1.000" + "\n" + "Limit 2 : " + "2000.000");
-                    }
+                }
+                // This check sits after the loop, so it applies only to the final total.
+                if (l_sSum_Result <= 0)
+                {
+                    GlobalData.AP_GM_Intervals_grdUserDefinde.Focus();
+                    throw new RangeErrorCustomException("Value : " + l_sSum_Result + "\n\n\n" + "Limit 1: " + "1.000" + "\n" + "Limit 2 : " + "2000.000");
+                }
 
-                    if (l_sSum_Result > 2000)
-                    {
-                        GlobalData.AP_GM_Intervals_grdUserDefinde.Focus();
-                        throw new RangeErrorCustomException("Value : " + l_sSum_Result + "\n\n\n" + "Limit 1: " + "1.000" + "\n" + "Limit 2 : " + "2000.000");
-                    }
+                if (l_sSum_Result > 2000)
+                {
+                    GlobalData.AP_GM_Intervals_grdUserDefinde.Focus();
+                    throw new RangeErrorCustomException("Value : " + l_sSum_Result + "\n\n\n" + "Limit 1: " + "1.000" + "\n" + "Limit 2 : " + "2000.000");
                 }
 
                 GlobalData.ValidateFields(this);
@@ -395,6 +394,7 @@ namespace WindAnalysis
 
             for (int i = 1; i <= dataCol.Count; i += 2)
             {
+                if (Convert.ToString(dataCol[i]) == "") continue;
                 l_DtGeometry.Rows.Add(Convert.ToSingle(dataCol[i]).ToString("N2"), Convert.ToSingle(dataCol[i + 1]).ToString("N2"));
             }
 

@@ -948,9 +948,9 @@ namespace WindAnalysis.Report.AnalyticalProcedure
             var _D = _hillEscarpmentLh;
             var _xCombination = _structureX;
 
-            // The fourth entry is 0.50 here, while GetKzth uses 0.95. The two tables are separate,
+            // The fourth entry is 0.95 here, as in GetKzth. The two tables are separate,
             // so changing one does not change the other.
-            var _hFactorCombination = WAnalysis.GlobalData._GlobalReport.Choose(_topographyIndex + 1, 1.30F, 0.75F, 0.75F, 0.50F, 0F);
+            var _hFactorCombination = WAnalysis.GlobalData._GlobalReport.Choose(_topographyIndex + 1, 1.30F, 0.75F, 0.75F, 0.95F, 0F);
             var _DFactorCombination = WAnalysis.GlobalData._GlobalReport.Choose(_topographyIndex + 1, 1.55F, 0.95F, 0.95F, 1.15F, 0F);
             var _BFactorCombination = WAnalysis.GlobalData._GlobalReport.GetVLookupValue(Convert.ToSingle(_topographyIndex), _kztFactors, 2, 1);
 

@@ -317,7 +317,7 @@ namespace WindAnalysis.Report.Fig27_4_1_SimpleG
                         zg,basicWindSpeed,structureHeight,kh,kz,kz1,kzth,topography,kd,
                         
                         g,hiddenReductionFactorLabel,
-                        hiddenAogLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
+                        hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
                         
                         winwardHl,winwardAngle,winwardCp,winwardCp1,leewardAngle,leewardCp,one,two,three,four,
                         qiPlusHeaderText,hiddenQiLabel,hiddenQiValue,cpHiddenLabel,

@@ -227,7 +227,7 @@ namespace WindAnalysis.Report.Fig27_4_2_FlexibleG
                     rpLocation, rpFile, rpDate, rpEng, rpQi, rpConstant, rpMeanSeaLevel, rpAirDensity, rpCategory, rpExposureCategory, 
                     rpExposureCategoryConstant, rpAlpha, rpZg, rpBasicWindSpeed, rpStructureHeight, rpWidth, rpDepth, rpNaturalFrequency, 
                     rpDampingRatio, rpKh, rpKzz, rpKzz1, rpKzt, rpTopographyFactorMethod, rpKd, rpLh, rpH, rpH_Lh, rpK1, rpX, rpX_Lh, 
-                    rpK2Value, rpK3_H, rpHideZLh, rpHeading, rpHideReductionFactorLabel, rpHideLabel,rpHideLabel, rpHideAOgValue, rpHiddenViLabel, rpHiddenViValue, rpHiddenEqualTo, rpZmin,
+                    rpK2Value, rpK3_H, rpHideZLh, rpHeading, rpHideReductionFactorLabel, rpHideLabel, rpHideAOgValue, rpHiddenViLabel, rpHiddenViValue, rpHiddenEqualTo, rpZmin,
                     rpE,rpL, rpC, rpBnegative, rpAlphaNegative, rpBCarrot, rpAlphaCarrot, rpDampingRatio_Page3, rpNaturalFrequency_Page3,
                     rpZ, rpLz1, rpLz2, rpQ, rpVz, rpN1, rpRn, rpNh, rpNb, rpNl, rpRh, rpRb, rpRL, rpR, rpGq, rpGv, rpGr, rpG, rpGustFactorEq, rpF, rpHd,
                     rpD , 
@@ -860,8 +860,8 @@ namespace WindAnalysis.Report.Fig27_4_2_FlexibleG
                 int int_HdRowplusOne = int_HdRow == 2 ? 2 : int_HdRow + 1;
 
                 int int_HdColumn = WAnalysis.GlobalData._GlobalReport.GetMatchIndexForRow(fHdd2, _arrDomedRoofsZoneC, 1, 2);
-                // Column 4 is used at f/D = 0.5, as in zone B.
-                int int_HdColumnplusOne = fHdd2 >= 0.5 ? 4 : int_HdColumn + 1;
+                // Column 2, the last zone C column, is used at f/D = 0.5.
+                int int_HdColumnplusOne = fHdd2 >= 0.5 ? 2 : int_HdColumn + 1;
 
                 float fHdRowHd1_Value = WAnalysis.GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, int_HdRow, int_HdColumn, 2, 2);
                 float fHdRowHd2_Value = WAnalysis.GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, int_HdRow, int_HdColumnplusOne, 2, 2);

@@ -377,12 +377,12 @@ namespace WindAnalysis.Report.Fig27_4_3_CAC
                 // Value2 is only meaningful when an alternate windward coefficient exists. field6
                 // and field10 are only shown in the fourth row, which exists only when
                 // optCondition is 0.
-                string field6 = CalculateDWPPPlusValue(Value2);
+                string field6 = Value2 == -1 ? "" : CalculateDWPPPlusValue(Value2);
 
                 string field7 = CalculateDWPPMinusValue(GCpW);
                 string field8 = CalculateDWPPMinusValue(GCpC);
                 string field9 = CalculateDWPPMinusValue(GCpL);
-                string field10 = CalculateDWPPMinusValue(Value2);
+                string field10 = Value2 == -1 ? "" : CalculateDWPPMinusValue(Value2);
 
                 // The same internal coefficients apply to every row, so they are formatted once.
                 float field11Value = GlobalData._GlobalReportAP.GcpiPlus1;

@@ -174,9 +174,9 @@ namespace WindAnalysis.Report.Fig27_4_3_RationalG
                 if (nReductionFactorRadioIndex == 1)
                 {
                     int nRadioIndex = GlobalData.GetRadioButtonGroupSelectedIndexWith1(GlobalData.AP_IPC_optEnclosureClassification);
-                    // Parsed before choosing, so invalid Aog text throws even when the enclosure
-                    // choice would show nothing.
-                    var value = Convert.ToSingle(GlobalData.AP_IPC_txtAog.Text);
+                    // Parsed only for the second enclosure choice, the only one that shows the
+                    // value.
+                    var value = nRadioIndex == 2 ? Convert.ToSingle(GlobalData.AP_IPC_txtAog.Text) : 0f;
 
                     var arrayOfString = new[]
                     {
@@ -233,9 +233,9 @@ namespace WindAnalysis.Report.Fig27_4_3_RationalG
                 if (nReductionFactorRadioIndex == 1)
                 {
                     int nRadioIndex = GlobalData.GetRadioButtonGroupSelectedIndexWith1(GlobalData.AP_IPC_optEnclosureClassification);
-                    // Parsed before choosing, so invalid Vi text throws even when the enclosure
-                    // choice would show nothing.
-                    var value = Convert.ToSingle(GlobalData.AP_IPC_txtVi.Text);
+                    // Parsed only for the second enclosure choice, the only one that shows the
+                    // value.
+                    var value = nRadioIndex == 2 ? Convert.ToSingle(GlobalData.AP_IPC_txtVi.Text) : 0f;
 
                     var arrayOfString = new[]
                     {

@@ -193,10 +193,10 @@ namespace WindAnalysis.Report.Fig27_4_3_SimpleG
                 if (selIndex == 1)
                 {
                     selIndex = GlobalData.GetRadioButtonGroupSelectedIndexWith1(GlobalData.AP_IPC_optEnclosureClassification);
-                    // The Aog text is parsed before the enclosure option is checked, so invalid
-                    // text throws even when the value would be hidden.
-                    float Aog = Convert.ToSingle(GlobalData.AP_IPC_txtAog.Text);
-                    string[] strHiddenAogValue = { "", Aog.ToString("N2"), "" };
+                    // The Aog text is parsed only for the middle enclosure option, where the value
+                    // is shown.
+                    string strAog = selIndex == 2 ? Convert.ToSingle(GlobalData.AP_IPC_txtAog.Text).ToString("N2") : "";
+                    string[] strHiddenAogValue = { "", strAog, "" };
                     return GlobalReport.Instance.Choose(selIndex, strHiddenAogValue);
                 }
                 return string.Empty;
@@ -232,10 +232,10 @@ namespace WindAnalysis.Report.Fig27_4_3_SimpleG
                 if (selIndex == 1)
                 {
                     selIndex = GlobalData.GetRadioButtonGroupSelectedIndexWith1(GlobalData.AP_IPC_optEnclosureClassification);
-                    // The Vi text is parsed before the enclosure option is checked, so invalid
-                    // text throws even when the value would be hidden.
-                    float Vi = Convert.ToSingle(GlobalData.AP_IPC_txtVi.Text);
-                    string[] strHiddenViValue = { "", Vi.ToString("N2"), "" };
+                    // The Vi text is parsed only for the middle enclosure option, where the value
+                    // is shown.
+                    string strVi = selIndex == 2 ? Convert.ToSingle(GlobalData.AP_IPC_txtVi.Text).ToString("N2") : "";
+                    string[] strHiddenViValue = { "", strVi, "" };
                     return GlobalReport.Instance.Choose(selIndex, strHiddenViValue);
                 }
                 return string.Empty;

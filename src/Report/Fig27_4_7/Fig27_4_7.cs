@@ -129,10 +129,8 @@ namespace WindAnalysis.Report.Fig27_4_7
                             e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                             e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
 
-                            // The lists are released once handed over. A later render needs
-                            // GetReportData to run again, or the handler passes null lists.
-                            objClearFlow = null;
-                            objObstructedFlow = null;
+                            // The lists are kept after they are handed over, so a later render
+                            // of this subreport gets the same data.
                             break;
                         }
                 }

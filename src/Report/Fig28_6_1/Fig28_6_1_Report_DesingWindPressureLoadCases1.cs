@@ -39,8 +39,7 @@ namespace WindAnalysis.Report.Fig28_6_1
         }
         /// <summary>
         /// Case A uses the roof angle typed on the form. Convert.ToSingle throws on text that is
-        /// not a number. Each read appends ten more values to the same list rather than rebuilding
-        /// it, so read it once per instance.
+        /// not a number. Each read rebuilds the same list with ten values.
         /// </summary>
         public List<float> Ps30ZoneList_CaseA
         {
@@ -48,6 +47,7 @@ namespace WindAnalysis.Report.Fig28_6_1
             {
                 float roofAngle = Convert.ToSingle(GlobalData.Fig28_6_1_txtRoofAngle.Text);
 
+                _lstPs30Zone_CaseA.Clear();
                 _lstPs30Zone_CaseA.Add(GetPs30ZoneALoadCase1(roofAngle));
                 _lstPs30Zone_CaseA.Add(GetPs30ZoneBLoadCase1(roofAngle));
                 _lstPs30Zone_CaseA.Add(GetPs30ZoneCLoadCase1(roofAngle));
@@ -64,12 +64,13 @@ namespace WindAnalysis.Report.Fig28_6_1
         }
         /// <summary>
         /// Case B looks up every zone at roof angle 0, which GetPs30Zone raises to the 5 degree
-        /// floor. Like case A, each read appends another ten values.
+        /// floor. Like case A, each read rebuilds the ten values.
         /// </summary>
         public List<float> Ps30ZoneList_CaseB
         {
             get
             {
+                _lstPs30Zone_CaseB.Clear();
                 _lstPs30Zone_CaseB.Add(GetPs30ZoneALoadCase1(0));
                 _lstPs30Zone_CaseB.Add(GetPs30ZoneBLoadCase1(0));
                 _lstPs30Zone_CaseB.Add(GetPs30ZoneCLoadCase1(0));
@@ -86,14 +87,15 @@ namespace WindAnalysis.Report.Fig28_6_1
         }
         /// <summary>
         /// The height and exposure factor does not depend on the zone, so the one value is repeated
-        /// once per location to keep index parity with the pressure lists. Each read appends
-        /// another set.
+        /// once per location to keep index parity with the pressure lists. Each read rebuilds
+        /// the set.
         /// </summary>
         public List<float> AdustmentFactor
         {
             get
             {
                 float factor = GetAdustmentFactor();
+                _lstAdustmentFactor.Clear();
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
                     _lstAdustmentFactor.Add(factor);
@@ -103,21 +105,22 @@ namespace WindAnalysis.Report.Fig28_6_1
             }
         }
         /// <summary>
-        /// Reads the stored case A list by index, so Ps30ZoneList_CaseA and AdustmentFactor must
-        /// already have been read once, or indexing fails.
+        /// Reads the stored case A list by index. Ps30ZoneList_CaseA and AdustmentFactor are
+        /// filled first if they have not been read yet.
         /// </summary>
         public List<float> EndingP_CaseA
         {
             get
             {
-                if (_lstPs30Zone_CaseA == null)
+                if (_lstPs30Zone_CaseA.Count == 0)
                 {
                     _lstPs30Zone_CaseA = Ps30ZoneList_CaseA;
                 }
-                if (_lstAdustmentFactor == null)
+                if (_lstAdustmentFactor.Count == 0)
                 {
                     _lstAdustmentFactor = AdustmentFactor;
                 }
+                _lstEndingP_CaseA.Clear();
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
                     float ps30ZoneValue = _lstPs30Zone_CaseA[i];
@@ -137,21 +140,22 @@ namespace WindAnalysis.Report.Fig28_6_1
             }
         }
         /// <summary>
-        /// Reads the stored case B list by index, so the source lists must already hold at least
-        /// ten values.
+        /// Reads the stored case B list by index. Ps30ZoneList_CaseB and AdustmentFactor are
+        /// filled first if they have not been read yet.
         /// </summary>
         public List<float> EndingP_CaseB
         {
             get
             {
-                if (_lstPs30Zone_CaseB == null)
+                if (_lstPs30Zone_CaseB.Count == 0)
                 {
-                    _lstPs30Zone_CaseB = Ps30ZoneList_CaseA;
+                    _lstPs30Zone_CaseB = Ps30ZoneList_CaseB;
                 }
-                if (_lstAdustmentFactor == null)
+                if (_lstAdustmentFactor.Count == 0)
                 {
                     _lstAdustmentFactor = AdustmentFactor;
                 }
+                _lstEndingP_CaseB.Clear();
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
                     float ps30ZoneValue = _lstPs30Zone_CaseB[i];
@@ -237,7 +241,7 @@ namespace WindAnalysis.Report.Fig28_6_1
         /// </summary>
         private static void SetColIndex(ref float windSpeed1, ref float windSpeed2, ref int colIndex1, ref int colIndex2)
         {
-            if (windSpeed1 >= 110 && windSpeed1 < 115)
+            if (windSpeed1 < 115)
             {
                 colIndex1 = 1;
                 windSpeed1 = 110;

@@ -27,8 +27,8 @@ namespace WindAnalysis.Report.Fig28_6_1
         }
         private List<float> _lstPs30Zone_CaseA = new List<float>();
         /// <summary>
-        /// Each read appends ten more values (one per entry in Location, in the same order) to the
-        /// same list. Only the first ten line up with Location.
+        /// Each read rebuilds the same list with ten values, one per entry in Location, in the
+        /// same order.
         /// </summary>
         public List<float> Ps30ZoneList_CaseA
         {
@@ -37,6 +37,7 @@ namespace WindAnalysis.Report.Fig28_6_1
                 // Convert.ToSingle throws FormatException if the roof angle text is not numeric.
                 // That exception is not caught here, unlike the errors caught in GetPs30Zone.
                 float roofAngle = System.Convert.ToSingle(GlobalData.Fig28_6_1_txtRoofAngle.Text);
+                _lstPs30Zone_CaseA.Clear();
                 _lstPs30Zone_CaseA.Add(GetPs30ZoneALoadCase2(roofAngle));
                 _lstPs30Zone_CaseA.Add(GetPs30ZoneBLoadCase2(roofAngle));
                 _lstPs30Zone_CaseA.Add(GetPs30ZoneCLoadCase2(roofAngle));
@@ -53,13 +54,14 @@ namespace WindAnalysis.Report.Fig28_6_1
         private List<float> _lstAdustmentFactor = new List<float>();
         /// <summary>
         /// The same height and exposure factor applies to every zone, so it is computed once and
-        /// repeated once per location. As with the zone list, each read appends another set.
+        /// repeated once per location. As with the zone list, each read rebuilds the set.
         /// </summary>
         public List<float> AdustmentFactor
         {
             get
             {
                 float _tmpFxS = GetAdustmentFactor();
+                _lstAdustmentFactor.Clear();
                 for (int index = 0; index < _lstLocation.Count; index++)
                 {
                     _lstAdustmentFactor.Add(_tmpFxS);
@@ -72,18 +74,18 @@ namespace WindAnalysis.Report.Fig28_6_1
         {
             get
             {
-                // The backing lists are initialised non-null, so these branches do not fill them.
-                // The code reads the lists as they already stand, which means Ps30ZoneList_CaseA
-                // and AdustmentFactor must have been read first so that every one of the ten
-                // indices exists.
-                if ((_lstPs30Zone_CaseA == null))
+                // The backing lists are initialised empty, so these branches fill them when
+                // Ps30ZoneList_CaseA and AdustmentFactor have not been read yet, so that every
+                // one of the ten indices exists.
+                if ((_lstPs30Zone_CaseA.Count == 0))
                 {
                     _lstPs30Zone_CaseA = Ps30ZoneList_CaseA;
                 }
-                if ((_lstAdustmentFactor == null))
+                if ((_lstAdustmentFactor.Count == 0))
                 {
                     _lstAdustmentFactor = AdustmentFactor;
                 }
+                _lstEndingP_CaseA.Clear();
                 for (int index = 0; index < _lstLocation.Count; index++)
                 {
                     float _tmp_Ps30Zone = _lstPs30Zone_CaseA[index];
@@ -107,6 +109,7 @@ namespace WindAnalysis.Report.Fig28_6_1
         {
             get
             {
+                _lstPs30Zone_CaseB.Clear();
                 _lstPs30Zone_CaseB.Add(0);
                 _lstPs30Zone_CaseB.Add(0);
                 _lstPs30Zone_CaseB.Add(0);
@@ -125,14 +128,15 @@ namespace WindAnalysis.Report.Fig28_6_1
         {
             get
             {
-                if ((_lstPs30Zone_CaseB == null))
+                if ((_lstPs30Zone_CaseB.Count == 0))
                 {
                     _lstPs30Zone_CaseB = Ps30ZoneList_CaseB;
                 }
-                if ((_lstAdustmentFactor == null))
+                if ((_lstAdustmentFactor.Count == 0))
                 {
                     _lstAdustmentFactor = AdustmentFactor;
                 }
+                _lstEndingP_CaseB.Clear();
                 for (int index = 0; index < _lstLocation.Count; index++)
                 {
                     float _tmp_Ps30Zone = _lstPs30Zone_CaseB[index];
@@ -182,7 +186,7 @@ namespace WindAnalysis.Report.Fig28_6_1
         /// </summary>
         private static void SetColIndex(ref float windSpeed1, ref float windSpeed2, ref int colIndex1, ref int colIndex2)
         {
-            if ((windSpeed1 >= 110f) && (windSpeed1 < 115f))
+            if ((windSpeed1 < 115f))
             {
                 colIndex1 = 1;
                 windSpeed1 = 110;

@@ -17,7 +17,7 @@ namespace WindAnalysis.Report.Fig29_4_1
     {
         /// <summary>
         /// Rows for the overall case table. GetReportData fills this, and
-        /// LocalReport_SubreportProcessing hands it to the subreport and then sets it to null.
+        /// LocalReport_SubreportProcessing hands it to the subreport each time it is processed.
         /// </summary>
         List<Fig29_4_1_Case> objFig29_4_1Case;
         /// <summary>
@@ -494,7 +494,7 @@ namespace WindAnalysis.Report.Fig29_4_1
                 reportViewer.LocalReport.SubreportProcessing += new Microsoft.Reporting.WinForms.SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
 
                 // The locals are cleared here. The lists in the fields stay alive until the
-                // subreport handler has used them.
+                // next report is built, so the subreport handler can use them more than once.
                 objTopogarphy_SubReport = null;
                 objFig29_4_1_Parameters = null;
                 objJobInformation = null;
@@ -515,13 +515,11 @@ namespace WindAnalysis.Report.Fig29_4_1
             {
                 switch (e.ReportPath)
                 {
-                    // Both lists are added and then set to null. If this path is processed again
-                    // before GetReportData runs again, it gets null data sources.
+                    // Both lists are added and kept, so processing this path again gets the
+                    // same data sources.
                     case "Fig29_4_1_Page1":
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("Fig29_4_1A_Case", objFig29_4_1Case));
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("Fig29_4_1A_Region", objFig29_4_1Region));
-                        objFig29_4_1Case = null;
-                        objFig29_4_1Region = null;
                         break;
                     default:
                         break;
@@ -1748,10 +1746,10 @@ namespace WindAnalysis.Report.Fig29_4_1
                 // 6 and 7 of table 11 keep these values for every later call, including calls from
                 // GetCfC13. For example, at an aspect ratio of 37.5, row 3 becomes 0.5 × 0.05 +
                 // 1.7 = 1.725, and rows 5 to 7 become 1.925.
-                arrCaseAB[_cxxIICol].SetValue((((AspectRatio - 30) / 15) * (1.75f - 1.7f) + 1.7f), 3, 1);
-                arrCaseAB[_cxxIICol].SetValue((((AspectRatio - 30) / 15) * (1.95f - 1.9f) + 1.9f), 5, 1);
-                arrCaseAB[_cxxIICol].SetValue((((AspectRatio - 30) / 15) * (1.95f - 1.9f) + 1.9f), 6, 1);
-                arrCaseAB[_cxxIICol].SetValue((((AspectRatio - 30) / 15) * (1.95f - 1.9f) + 1.9f), 7, 1);
+                arrCaseAB[_cxxIICol].SetValue((((Math.Min(AspectRatio, 45f) - 30) / 15) * (1.75f - 1.7f) + 1.7f), 3, 1);
+                arrCaseAB[_cxxIICol].SetValue((((Math.Min(AspectRatio, 45f) - 30) / 15) * (1.95f - 1.9f) + 1.9f), 5, 1);
+                arrCaseAB[_cxxIICol].SetValue((((Math.Min(AspectRatio, 45f) - 30) / 15) * (1.95f - 1.9f) + 1.9f), 6, 1);
+                arrCaseAB[_cxxIICol].SetValue((((Math.Min(AspectRatio, 45f) - 30) / 15) * (1.95f - 1.9f) + 1.9f), 7, 1);
                
                 List<float> _tmpList = new List<float>();
 
@@ -2277,7 +2275,7 @@ namespace WindAnalysis.Report.Fig29_4_1
                 {
                     _cf = arrRegion[_jaggedArrIndex][1, 1];
                 }
-                else if (AspectRatio > 45)
+                else if (AspectRatio >= 45)
                 {
                     _cf = arrRegion[_jaggedArrIndex][10, 1];
                 }

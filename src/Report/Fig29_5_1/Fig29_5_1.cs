@@ -288,8 +288,8 @@ namespace WindAnalysis.Report.Fig29_5_1
                         reportViewer.LocalReport.SetParameters(new ReportParameter[]{
                     param7, param8, param9, param10, param11, param12, param13, param14, param15, param16, param17, param18, param26, param27, param28, param29, param30, param31, param32, 
                     param33, param34, param35, param0, param1, param2, param3, param4, param5, param6, param20, param19, param22, param36, param37, param38, param23, param24, param25, param86, param87, 
-                    param21, param55, param56, param57, param58, param59, param60, param61, param62, param63, param64, param65, param66, param67, param69, param70, param71, param72, 
-                    param73, param72, param73, param74, param75, param76, param77, param78, param79, param80, param81, param82, param83, param84, param85});
+                    param21, param55, param56, param57, param58, param59, param60, param61, param62, param63, param64, param65, param66, param67, param68, param69, param70, param71, param72, 
+                    param73, param74, param75, param76, param77, param78, param79, param80, param81, param82, param83, param84, param85});
 
                         #endregion
 
@@ -325,10 +325,6 @@ namespace WindAnalysis.Report.Fig29_5_1
                         //page 1 
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
-
-                        //set objects nill
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
                         break;
                 }
             }
@@ -407,7 +403,7 @@ namespace WindAnalysis.Report.Fig29_5_1
 
         /// <summary>
         /// Builds the force table and, as a side effect, the page-5 shear, height-weighted force
-        /// and moment arrays used for the base values; any failure returns null.
+        /// and moment arrays used for the base values; a failure is passed on to the caller.
         /// </summary>
         private List<Fig29_5_1_DesignWindForces> GetDesignWindForces()
         {
@@ -453,9 +449,10 @@ namespace WindAnalysis.Report.Fig29_5_1
                     case 0:
                         for (j = HeightArray.GetUpperBound(0); j >= 0; j--)
                         {
-                            // Maps band index j to the grid row counted from the other end, for
-                            // example with four bands j = 3 reads grid row 0.
-                            i = HeightArray.GetUpperBound(0) - j;
+                            // Maps band index j to the grid row counted from the other end, as
+                            // GetDesignWindForcesForce does, for example with four grid rows j = 3
+                            // reads grid row 0.
+                            i = dw1.Table.Rows.Count - 1 - j;
                             // A blank coefficient cell is read as 1.
                             CfValue = Convert.ToSingle(Convert.ToString(dw1.Table.Rows[i][2]) == string.Empty ? 1 : dw1.Table.Rows[i][2]);
 
@@ -480,7 +477,7 @@ namespace WindAnalysis.Report.Fig29_5_1
             }
             catch
             {
-                return null;
+                throw;
             }
 
         }

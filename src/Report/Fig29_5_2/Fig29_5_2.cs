@@ -17,7 +17,7 @@ namespace WindAnalysis.Report.Fig29_5_2
     class Fig29_5_2 : IReport 
     {
         /// <summary>
-        /// The lists are built per report and released once the Page1 subreport has taken them.
+        /// The lists are built per report and kept for every Page1 subreport pass.
         /// </summary>
         List<Fig29_5_2_DesignWindPressure> objDesignWindPressure = null;
         List<Fig29_5_2_DesignWindForces> objDesignWindForces = null;
@@ -284,14 +284,10 @@ namespace WindAnalysis.Report.Fig29_5_2
                 switch (e.ReportPath)
                 {
                     case "Fig29_5_2_Page1":
-                        // Both lists are handed to the Page1 subreport and then released.
-                        // GetReportData must rebuild them before this subreport can be filled
-                        // again.
+                        // Both lists are handed to the Page1 subreport and kept, so filling this
+                        // subreport again gets the same data.
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", (System.Collections.IEnumerable)objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", (System.Collections.IEnumerable)objDesignWindForces));
-
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
 
                         break;
                 }
@@ -450,8 +446,7 @@ namespace WindAnalysis.Report.Fig29_5_2
                 int i1 = -1;
 
                 // The ratio picks a table row, passed 1-based: ratio < 0.1 gives row 1, up to 0.3
-                // gives row 2, and up to 0.7 gives row 3. Ratios above 0.7 leave i1 at -1, and the
-                // value returned for that is decided inside GetIndexValue.
+                // gives row 2, and up to 0.7 gives row 3. Ratios above 0.7 use row 4.
                 if (ratio < 0.1f)
                 {
                     i1 = 1;
@@ -463,6 +458,10 @@ namespace WindAnalysis.Report.Fig29_5_2
                 else if (ratio <= 0.7f)
                 {
                     i1 = 3;
+                }
+                else
+                {
+                    i1 = 4;
                 }
 
                 // Columns 2, 3 and 4 of the selected row feed the three surface cases chosen

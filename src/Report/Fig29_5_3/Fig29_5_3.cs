@@ -257,7 +257,7 @@ namespace WindAnalysis.Report.Fig29_5_3
                                                                     rptParamGustFactorEq, rptParamBNeg, rptParamAlphaNeg,
                                                                     rptParamBCarrot, rptParamAlphaCarrot, rptParamVz, rptParamN1, 
                                                                     rptParamRn, rptParamNh, rptParamNb, rptParamNl, rptParamRh, 
-                                                                    rptParamRb, rptParamRb, rptParamRL, rptParamR, 
+                                                                    rptParamRb, rptParamRL, rptParamR, 
                                                                     rptParamGq, rptParamGv, rptParamGr, rptParamNaturalFrequency,
                                                                     rptParamDampingRatio
                                                                 });
@@ -268,9 +268,8 @@ namespace WindAnalysis.Report.Fig29_5_3
                 objParameters = null;
                 objJobInformation = null;
 
-                // The lists for this page are added only once. After the first hand-over both
-                // fields are null, so a later processing pass for the same page gets null data
-                // sources.
+                // The lists for this page are added only once. Both fields keep their lists, so a
+                // later processing pass for the same page gets the same data sources.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
             }
             catch (Exception ex)
@@ -293,8 +292,6 @@ namespace WindAnalysis.Report.Fig29_5_3
                     case "Fig29_5_3_Page1":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
                         break;
 
                 }
@@ -413,13 +410,13 @@ namespace WindAnalysis.Report.Fig29_5_3
                         i = HeightArray.GetUpperBound(0);
                         for (; i >= 0; i--)
                         {
-                            // j counts rows from the start of the grid while i walks the height
-                            // array downward.
-                            j = HeightArray.GetUpperBound(0) - i;
+                            // j mirrors i from the last grid row, the same row that
+                            // GetDesignWindForcesForce reads, while i walks the height array downward.
+                            j = dv.Table.Rows.Count - 1 - i;
 
-                            // An empty third column is shown as 0.23 in the pressure column of
+                            // An empty third column is read as 1 in the pressure column of
                             // this table.
-                            g = Convert.ToSingle(Convert.ToString(dv.Table.Rows[j][2]) == string.Empty ? 0.23f : dv.Table.Rows[j][2]);
+                            g = Convert.ToSingle(Convert.ToString(dv.Table.Rows[j][2]) == string.Empty ? 1 : dv.Table.Rows[j][2]);
 
                             listWindForces.Add(new Fig29_5_3_DesignWindForces(HeightArray[i, 0].ToString("N2") + "  -  " + HeightArray[i, 1].ToString("N2"),
                                 Area[i].ToString("N2"), GetP(HeightArray[i, 1], g).ToString("N2"),
@@ -432,7 +429,7 @@ namespace WindAnalysis.Report.Fig29_5_3
                         for (; i <= HeightArray.GetUpperBound(0); i++)
                         {
 
-                            g = Convert.ToSingle(Convert.ToString(dv.Table.Rows[i][2]) == string.Empty ? 0.23f : dv.Table.Rows[i][2]);
+                            g = Convert.ToSingle(Convert.ToString(dv.Table.Rows[i][2]) == string.Empty ? 1 : dv.Table.Rows[i][2]);
 
                             listWindForces.Add(new Fig29_5_3_DesignWindForces(HeightArray[i, 0].ToString("N2") + "  -  " + HeightArray[i, 1].ToString("N2"),
                             Area[i].ToString("N2"), GetP(HeightArray[i, 1], g).ToString("N2"),
@@ -445,7 +442,7 @@ namespace WindAnalysis.Report.Fig29_5_3
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 

@@ -461,9 +461,9 @@ namespace WindAnalysis.Report.Fig30_4_2
                 float P3OverhangPlus = WindAnalysis.WAnalysis.GlobalData.CheckMinPressure(qh * (EPCGCP3 - gcPiPlus));
                 float P3OverhangMinus = WindAnalysis.WAnalysis.GlobalData.CheckMinPressure(qh * (EPCGCP3 - gcPiMinus));
 
-                // For angles up to 7, row 1 is printed as dashes. For steeper roofs, EPCGCP1 holds
+                // For angles above 7, row 1 is printed as dashes, because EPCGCP1 holds
                 // the -1 marker set by CalculateEPCGCP1.
-                if (RoofAngle <= 7)
+                if (RoofAngle > 7)
                 {
                     lstFig30_4_2_SubReport_RoofOverhangWindPressures_Fields.Add(new Fig30_4_2_SubReport_RoofOverhangWindPressures_Fields("1", "-", "-", "-", "-", "-", "-"));
                 }

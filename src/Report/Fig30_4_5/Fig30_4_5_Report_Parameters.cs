@@ -65,9 +65,12 @@ namespace WindAnalysis.Report.Fig30_4_5
         public string UnitLabel { get { return WindAnalysis.WAnalysis.GlobalData._GlobalReport.UnitPressureLabel.ToString(); } }
         public string ParapetElevation { 
             get {
-                // The text box is parsed on every read; empty or non-numeric text throws while the
-                // report is rendered.
-                return Convert.ToSingle(WindAnalysis.WAnalysis.GlobalData.F30_4_5_txtParapetElevation.Text).ToString("N2") + " ft";
+                // The text box is parsed on every read; empty or non-numeric text gives an empty
+                // value.
+                float elevation;
+                if (!float.TryParse(WindAnalysis.WAnalysis.GlobalData.F30_4_5_txtParapetElevation.Text, out elevation))
+                    return string.Empty;
+                return elevation.ToString("N2") + " ft";
             } 
         }
         /// <summary>

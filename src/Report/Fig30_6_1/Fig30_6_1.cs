@@ -631,14 +631,14 @@ namespace WindAnalysis.Report.Fig30_6_1
             try
             {
                 // At roof angles of 10 or less the positive coefficient is -1, and these pressures
-                // are computed from that -1 while the GCp cell prints blank.
-                string P_1_plus = CalculateDWPPPlusValue(EPCGCpPlus1),
-                       P_2_plus = CalculateDWPPPlusValue(EPCGCpPlus2),
-                       P_3_plus = CalculateDWPPPlusValue(EPCGCpPlus3);
+                // print blank like the GCp cell.
+                string P_1_plus = EPCGCpPlus1 == -1 ? " " : CalculateDWPPPlusValue(EPCGCpPlus1),
+                       P_2_plus = EPCGCpPlus2 == -1 ? " " : CalculateDWPPPlusValue(EPCGCpPlus2),
+                       P_3_plus = EPCGCpPlus3 == -1 ? " " : CalculateDWPPPlusValue(EPCGCpPlus3);
 
-                string P_1_minus = CalculateDWPPMinusValue(EPCGCpPlus1),
-                       P_2_minus = CalculateDWPPMinusValue(EPCGCpPlus2),
-                       P_3_minus = CalculateDWPPMinusValue(EPCGCpPlus3);
+                string P_1_minus = EPCGCpPlus1 == -1 ? " " : CalculateDWPPMinusValue(EPCGCpPlus1),
+                       P_2_minus = EPCGCpPlus2 == -1 ? " " : CalculateDWPPMinusValue(EPCGCpPlus2),
+                       P_3_minus = EPCGCpPlus3 == -1 ? " " : CalculateDWPPMinusValue(EPCGCpPlus3);
 
                 float dbl_GcpiPlus = GlobalData._GlobalReportAP.GcpiPlus1;
                 string strGcpiPlus = dbl_GcpiPlus.ToString("N2");
@@ -1117,11 +1117,17 @@ namespace WindAnalysis.Report.Fig30_6_1
             EPCGCpMinus2 = CalculateEPCGCpMinus2(Zone2Area);
 
             // At low roof angles with a parapet of 3 or more, zone 3 suction is computed with the
-            // zone 2 table and zone 2 brackets, using the zone 3 area. This is the condition
+            // zone 2 table, bracketed on the zone 3 area. This is the condition
             // behind the "Zone 3 is being treated as Zone 2" note.
             if (RoofAngle <= 10f && ParapetHeight >= 3f)
             {
+                float Zone2B381 = B381, Zone2B380 = B380;
+                int Zone3InZone2Index = GlobalData._GlobalReport.GetMatchIndex(Zone3Area, _arrZone2, 1, 2);
+                B381 = GlobalData._GlobalReport.GetIndexValue(_arrZone2, Zone3InZone2Index + 1, 1, 2);
+                B380 = GlobalData._GlobalReport.GetIndexValue(_arrZone2, Zone3InZone2Index, 1, 2);
                 EPCGCpMinus3 = CalculateEPCGCpMinus2(Zone3Area);
+                B381 = Zone2B381;
+                B380 = Zone2B380;
             }
             else
             {
@@ -1428,8 +1434,8 @@ namespace WindAnalysis.Report.Fig30_6_1
 
         /// <summary>
         /// Zone 2 negative coefficient. The area is a parameter so the same zone 2 table and zone 2
-        /// brackets (B380/B381) can also be applied to the zone 3 area. In that case the brackets
-        /// still come from Zone2Area, not from the area passed in.
+        /// brackets (B380/B381) can also be applied to the zone 3 area. In that case the caller
+        /// first sets B380/B381 to bracket the zone 3 area in the zone 2 table.
         /// </summary>
         private float CalculateEPCGCpMinus2(float Area)
         {

@@ -236,12 +236,11 @@ namespace WindAnalysis.Report.Fig30_8_2
                             ReportParameter objDepth = new ReportParameter("depth", objFlexible.Depth.ToString("N2") + " ft");
 
                             reportViewer.LocalReport.ReportEmbeddedResource = "WindAnalysis.V9Reports.Fig30_8_2.Fig30_8_2_FlexibleG.rdlc";
-                            // objAlphaNegative and objBCarrot appear twice in this array.
                             reportViewer.LocalReport.SetParameters(new[] { objExpCategory, objAlpha, objZg, objBasicWindSpeed, objCategory, objMeanRoofHeight, objAirDensity, 
                             objConstant, objKh, objKd, objMeanSeaLevel, objKzth, objTopo, objUnitLabel, objLh, objH, objH_Lh, objK1, objX, objX_Lh, objK2Value, 
                             objK2Label, objZ_Lh, objK3, objCompanyName, objProject, objSubject, objLocation, objFile, objDate, objEngg, objEquals, objRoofAngle, objCatCostant,
                             objDimension_a, objZone1, objZone2, objZone3, objHeading, objHideK2Label, objZ_LhLabel, objEquation, G, objWidth, objZmin, objE, objL, objC, objZ, 
-                            objLz1, objLz2, objQ, objGustFactorEq,objBNegative, objAlphaNegative, objBCarrot, objAlphaNegative, objBCarrot, objAlphaCarrot,objVz,  
+                            objLz1, objLz2, objQ, objGustFactorEq,objBNegative, objAlphaNegative, objBCarrot, objAlphaCarrot,objVz,  
                             objN1, objRn, objNh, objNb, objNl, objRh, objRb, objRL, objR, objGq, objGv, objGr, objNaturalFrequency_Page3, objDampingRatio_Page3, objDepth});
                             break;
                         }
@@ -278,14 +277,10 @@ namespace WindAnalysis.Report.Fig30_8_2
                     // This path must match the subreport name inside each of the three rdlc files.
                     case "WindAnalysis.V9Reports.Fig30_8_2.Fig30_8_2_Page1":
                         {
+                            // The lists are kept after being handed to the subreport, so a later
+                            // request for this path receives the same data.
                             e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                             e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-
-                            // The lists are released after being handed to the subreport. A later
-                            // request for this path would receive null lists unless GetReportData
-                            // runs again.
-                            objClearFlow = null;
-                            objObstructedFlow = null;                            
                             break;
                         }
                 }

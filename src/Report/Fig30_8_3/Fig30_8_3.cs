@@ -26,7 +26,7 @@ namespace WindAnalysis.Report.Fig30_8_3
                                                    // Zone 2
                                                    new float[,]{ {0, 1.8f, -1.7f}, {7.5f, 1.8f, -1.7f}, {15, 1.7f, -1.7f}, {30, 1.4f, -2}, {45, 1.2f, -1.7f}},
                                                    new float[,]{ {0, 1.8f, -1.7f}, {7.5f, 1.8f, -1.7f}, {15, 1.7f, -1.7f}, {30, 1.4f, -2}, {45, 1.2f, -1.7f}},
-                                                   new float[,]{ {0, 1.2f, -1.1f}, {7.5f, 1.2f, -1.1f}, {15, 1.1f, -1.1f}, {30, 1.9f, -1.3f}, {45, 1.8f, -1.1f}},
+                                                   new float[,]{ {0, 1.2f, -1.1f}, {7.5f, 1.2f, -1.1f}, {15, 1.1f, -1.1f}, {30, 0.9f, -1.3f}, {45, 0.8f, -1.1f}},
 
                                                    // Zone 3
                                                    new float[,]{ {0, 2.4f, -3.3f}, {7.5f, 2.4f, -3.3f}, {15, 2.2f, -2.2f}, {30, 1.8f, -2.6f}, {45, 1.6f, -2.2f}},
@@ -293,13 +293,11 @@ namespace WindAnalysis.Report.Fig30_8_3
                 switch (e.ReportPath)
                 {
                     case "WindAnalysis.V9Reports.Fig30_8_3.Fig30_8_3_Page1":
-                        // The lists are handed over and then released. Any later processing of the
-                        // same subreport path adds null data sources until GetReportData runs
+                        // The lists are handed over and kept, so any later processing of the
+                        // same subreport path receives the same data until GetReportData runs
                         // again.
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                 }
             }

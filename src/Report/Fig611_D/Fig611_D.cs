@@ -496,14 +496,13 @@ namespace WindAnalysis.Report.Fig611_D
 
             int page2OptClosedChecked = Convert.ToInt32(WAnalysis.GlobalData.AP_IPC_optEnclosureClassification[1].IsChecked);
             int includeDesignChecked = Convert.ToInt32(WAnalysis.GlobalData.F611_chkIncludeDesign.IsChecked);
-            // Parapet elevation minus building height, both truncated to whole numbers. For
-            // example, parapet 35 and height 30.6 give 35 - 31 = 4, because Convert.ToInt32 rounds
-            // 30.6 up to 31. Non-numeric text throws here.
-            int parapetElevation = Convert.ToInt32(WAnalysis.GlobalData.F611_txtParapetElevation.Text) - Convert.ToInt32(Convert.ToSingle(WAnalysis.GlobalData.AP_BS_txtHeight.Text));
+            // Parapet elevation minus building height, keeping any fractional part. For example,
+            // parapet 35 and height 30.6 give 4.4. Non-numeric text throws here.
+            float parapetElevation = Convert.ToSingle(WAnalysis.GlobalData.F611_txtParapetElevation.Text) - Convert.ToSingle(WAnalysis.GlobalData.AP_BS_txtHeight.Text);
             var roofRi = WAnalysis.GlobalData._GlobalReportAP.Ri;
             // The value 2 is below the threshold of 3, so when the parapet does not qualify every
             // later check on ParapetHeight >= 3 fails.
-            ParapetHeight = (includeDesignChecked == 1 && parapetElevation >= 3 && RoofAngle <= 7) ? parapetElevation : 2;
+            ParapetHeight = (includeDesignChecked == 1 && parapetElevation >= 3 && RoofAngle <= 7) ? (int)parapetElevation : 2;
 
             // The report note shows when the roof angle is 10 or less, which is the same condition
             // that sets E12_local and F12_local.

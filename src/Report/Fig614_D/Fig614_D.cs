@@ -592,11 +592,10 @@ namespace WindAnalysis.Report.Fig614_D
             // IsChecked is a nullable bool. Convert.ToInt32 gives 1 only when it is true, and 0
             // for false or null.
             int CheckInclude = Convert.ToInt32(GlobalData.F614_chkIncludeDesign.IsChecked);
-            // Parapet height above the roof is elevation minus building height. The elevation text
-            // goes straight to Convert.ToInt32, so it must be an integer string such as "30"; a
-            // value like "30.5" throws. The height is first read as a float and then rounded.
+            // Parapet height above the roof is elevation minus building height. The elevation and
+            // the height are each first read as a float and then rounded.
             // Example: elevation 30 and height 25.6 give 30 - 26 = 4.
-            int ParapetSelection = Convert.ToInt32(GlobalData.F614_txtParapetElevation.Text) - Convert.ToInt32(Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text));
+            int ParapetSelection = Convert.ToInt32(Convert.ToSingle(GlobalData.F614_txtParapetElevation.Text)) - Convert.ToInt32(Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text));
             // The parapet height is used only when the box is checked, the parapet rises at least
             // 3 above the roof, and the roof angle is 7 or less. In every other case the height
             // falls back to 2.

@@ -449,12 +449,12 @@ namespace WindAnalysis.Report.Fig617_D
         {
             try
             {
-                string p1 = CalculateDWPPPlusValue(EPCGCpPlus1);
-                string p2 = CalculateDWPPPlusValue(EPCGCpPlus2);
-                string p3 = CalculateDWPPPlusValue(EPCGCpPlus3);
-                string p4 = CalculateDWPPMinusValue(EPCGCpPlus1);
-                string p5 = CalculateDWPPMinusValue(EPCGCpPlus2);
-                string p6 = CalculateDWPPMinusValue(EPCGCpPlus3);
+                string p1 = EPCGCpPlus1 == -1f ? " " : CalculateDWPPPlusValue(EPCGCpPlus1);
+                string p2 = EPCGCpPlus2 == -1f ? " " : CalculateDWPPPlusValue(EPCGCpPlus2);
+                string p3 = EPCGCpPlus3 == -1f ? " " : CalculateDWPPPlusValue(EPCGCpPlus3);
+                string p4 = EPCGCpPlus1 == -1f ? " " : CalculateDWPPMinusValue(EPCGCpPlus1);
+                string p5 = EPCGCpPlus2 == -1f ? " " : CalculateDWPPMinusValue(EPCGCpPlus2);
+                string p6 = EPCGCpPlus3 == -1f ? " " : CalculateDWPPMinusValue(EPCGCpPlus3);
                 string Qh = GlobalData._GlobalReportAP.Qh.ToString("N2");
                 string GCpiPlus = GlobalData._GlobalReportAP.GcpiPlus1.ToString("N2");
                 string GCpiMinus = GlobalData._GlobalReportAP.GcpiMinus1.ToString("N2");
@@ -829,9 +829,9 @@ namespace WindAnalysis.Report.Fig617_D
             Figure68Zone3 = Convert.ToSingle(GlobalData.F617_txt3.Text);
             Figure68Zone4 = Convert.ToSingle(GlobalData.F617_txt4.Text);
             Figure68Zone5 = Convert.ToSingle(GlobalData.F617_txt5.Text);
-            // The parapet height is parsed as an integer, so a decimal entry such as "3.5" will
-            // throw.
-            ParapetHeight = Convert.ToInt32(GlobalData.F617_txtParapetHeight.Text);
+            // The parapet height is parsed as a number and rounded down to whole feet, so a
+            // decimal entry such as "3.5" is accepted.
+            ParapetHeight = Convert.ToInt32(Math.Floor(Convert.ToDouble(GlobalData.F617_txtParapetHeight.Text)));
 
             EnclosureClassificationSelectedIndex = GlobalData.GetRadioButtonGroupSelectedIndex(GlobalData.F617_optInternalPressure);
             ParapetGCpiPlus = GlobalData._GlobalReportAP.GetParapetGCpiPlus(EnclosureClassificationSelectedIndex);

@@ -16,8 +16,8 @@ namespace WindAnalysis.Report.Fig618A_A
     class Fig618A_A : IReport
     {
         /// <summary>
-        /// These lists are filled in GetReportData and handed to the subreport once; after that
-        /// they are set back to null.
+        /// These lists are filled in GetReportData and kept; the subreport handler hands the same
+        /// lists over on every pass.
         /// </summary>
         List<Fig618A_A_ClearFlow> objClearFlow;
         List<Fig618A_A_ObstructedFlow> objObstructedFlow;
@@ -176,11 +176,8 @@ namespace WindAnalysis.Report.Fig618A_A
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
 
-                        // The lists are cleared after the first hand-over, so a second processing
-                        // of page 1 in the same render would get null sources. A fresh
-                        // GetReportData call is needed to fill them again.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
+                        // The lists stay in the fields, so every processing of page 1, such as
+                        // a refresh, gets the same data.
 
                         break;
                     default:

@@ -17,8 +17,7 @@ namespace WindAnalysis.Report.Fig618B_A
 
     {
         /// <summary>
-        /// These lists are held only until the subreport event takes them, and then they are
-        /// cleared.
+        /// These lists are held so the subreport event can hand them over each time it runs.
         /// </summary>
         List<Fig618B_A_ClearFlow> objClearFlow
                               = null;
@@ -142,13 +141,10 @@ namespace WindAnalysis.Report.Fig618B_A
                 switch (e.ReportPath)
                 {
 
-                    // The data sources are handed over once and the fields are cleared. If the
-                    // subreport runs again, the sources it gets are null.
+                    // The data sources are handed over each time the subreport runs.
                     case ("WindAnalysis.Report.Fig618B_A.Fig618B_A_Page1"):
                             e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                             e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                            objClearFlow = null;
-                            objObstructedFlow = null;
                             break;
                 }
             }

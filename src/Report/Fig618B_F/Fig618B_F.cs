@@ -165,9 +165,7 @@ namespace WindAnalysis.Report.Fig618B_F
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
 
-                        //Mark datasource as null
-                        objClearFlow = null;
-                        objObstructedFlow = null;
+                        //Keep the datasources, so every pass, such as a refresh, gets the same data
 
                         break;
                 }

@@ -114,10 +114,8 @@ namespace WindAnalysis.Report.Fig618C_A
                     case "WindAnalysis.Report.Fig618C_A.Fig618C_A_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are released after the first page subreport is served. If that
-                        // subreport is processed again, it receives null data sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
+                        // The lists are kept after the page subreport is served, so a second
+                        // processing of that subreport gets the same data.
                         break;
                 }
             }

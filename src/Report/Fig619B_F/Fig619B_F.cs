@@ -44,8 +44,8 @@ namespace WindAnalysis.Report.Fig619B_F
                                                     new float[,] { { 0, 0.5f, -1.2f }, { 7.5f, 0.5f, -1.7f }, { 15, 0.5f, -1.6f }, { 30, 0.5f, -1.2f }, { 45, 0.5f, -1.2f } }};
         #endregion
         /// <summary>
-        /// Both lists are filled in GetReportData and handed to the subreport once. The subreport
-        /// handler then sets them to null.
+        /// Both lists are filled in GetReportData and kept. The subreport handler hands the same
+        /// lists over every time the subreport is processed.
         /// </summary>
         List<Fig619B_F_ClearFlow> objClearFlow;
         List<Fig619B_F_ObstructedFlow> objObstructedFlow; 
@@ -159,8 +159,8 @@ namespace WindAnalysis.Report.Fig619B_F
 
         /// <summary>
         /// Supplies the ClearFlow and ObstructedFlow data sets to the page-1 subreport. Other
-        /// subreport paths get no data from here. The lists are released after binding, so
-        /// GetReportData must run again before data can be bound again.
+        /// subreport paths get no data from here. The lists are kept after binding, so a second
+        /// processing of the subreport, such as a refresh, binds the same data again.
         /// </summary>
         private void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {
@@ -170,8 +170,6 @@ namespace WindAnalysis.Report.Fig619B_F
                 {
                     case "WindAnalysis.Report.Fig619B_F.Fig619B_F_Page1": e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                                                                           e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                                                                          objClearFlow = null;
-                                                                          objObstructedFlow = null;
                                                                           break;
                 }
             }

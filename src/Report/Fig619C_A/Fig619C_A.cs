@@ -155,8 +155,8 @@ namespace WindAnalysis.Report.Fig619C_A
                 // ready; either may be null if its builder failed.
                 objObstructedFlow = GetFig619C_A_ObstructedFlow();
 
-                // Only the local references are cleared; the built lists stay in the fields until
-                // the subreport handler runs.
+                // Only the local references are cleared; the built lists stay in the fields for
+                // every pass of the subreport handler.
                 objSubreport = null;
                 objReportFields = null; 
                 objJobInformation = null;
@@ -253,10 +253,8 @@ namespace WindAnalysis.Report.Fig619C_A
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
 
 
-                        // Fields are cleared after first use, so if the subreport is processed
-                        // again (for example on refresh) it receives null data.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
+                        // The fields are kept after use, so if the subreport is processed
+                        // again (for example on refresh) it receives the same data.
 
 
                         break;
@@ -586,7 +584,7 @@ namespace WindAnalysis.Report.Fig619C_A
         #region Class level variable
 
         /// <summary>
-        /// Filled in GetReportData and consumed once by the subreport handler.
+        /// Filled in GetReportData and kept; the subreport handler hands them over on every pass.
         /// </summary>
         private List<Fig619C_A_ClearFlow> objClearFlow;
         private List<Fig619C_A_ObstructedFlow> objObstructedFlow;
@@ -646,8 +644,8 @@ namespace WindAnalysis.Report.Fig619C_A
                 {0, 1.2f, -1.1f},
                 {7.5f, 1.2f, -1.1f},
                 {15, 1.1f, -1.1f}, 
-                {30, 1.9f, -1.3f}, 
-                {45, 1.8f, -1.1f}
+                {30, 0.9f, -1.3f}, 
+                {45, 0.8f, -1.1f}
             },
 
             // Table7

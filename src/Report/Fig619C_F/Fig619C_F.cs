@@ -9,8 +9,8 @@ namespace WindAnalysis.Report.Fig619C_F
     class Fig619C_F : IReport
     {
         /// <summary>
-        /// Built once per GetReportData call and released after the page subreport takes them, so a
-        /// second subreport pass gets null lists.
+        /// Built once per GetReportData call and kept, so every pass of the page subreport binds
+        /// the same lists.
         /// </summary>
         private List<Fig619C_F_ClearFlow> objClearFlow;
         private List<Fig619C_F_ObstructedFlow> objObstructedFlow;
@@ -132,10 +132,8 @@ namespace WindAnalysis.Report.Fig619C_F
                     case "WindAnalysis.Report.Fig619C_F.Fig619C_F_Page1":
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are dropped after one use, so a report refresh that
-                        // reprocesses this subreport would bind null.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
+                        // The lists are kept, so a report refresh that reprocesses this subreport
+                        // binds the same data.
                         break;
                 }
             }
@@ -445,7 +443,7 @@ namespace WindAnalysis.Report.Fig619C_F
             new float[,] {{0.0f, 1.2f, -1.1f}, {7.5f, 1.2f, -1.1f}, {15.0f, 1.1f, -1.1f}, {30.0f, 0.9f, -1.3f}, {45.0f, 0.8f, -1.1f}}, //Cn for zone 3
             new float[,] {{0.0f, 1.8f, -1.7f}, {7.5f, 1.8f, -1.7f}, {15.0f, 1.7f, -1.7f}, {30.0f, 1.4f, -2.0f}, {45.0f, 1.2f, -1.7f}}, //Cn for zone 4
             new float[,] {{0.0f, 1.8f, -1.7f}, {7.5f, 1.8f, -1.7f}, {15.0f, 1.7f, -1.7f}, {30.0f, 1.4f, -2.0f}, {45.0f, 1.2f, -1.7f}}, //Cn for zone 5
-            new float[,] {{0.0f, 1.2f, -1.1f}, {7.5f, 1.2f, -1.1f}, {15.0f, 1.1f, -1.1f}, {30.0f, 1.9f, -1.3f}, {45.0f, 1.8f, -1.1f}}, //Cn for zone 6
+            new float[,] {{0.0f, 1.2f, -1.1f}, {7.5f, 1.2f, -1.1f}, {15.0f, 1.1f, -1.1f}, {30.0f, 0.9f, -1.3f}, {45.0f, 0.8f, -1.1f}}, //Cn for zone 6
             new float[,] {{0.0f, 2.4f, -3.3f}, {7.5f, 2.4f, -3.3f}, {15.0f, 2.2f, -2.2f}, {30.0f, 1.8f, -2.6f}, {45.0f, 1.6f, -2.2f}}, //Cn for zone 7
             new float[,] {{0.0f, 1.8f, -1.7f}, {7.5f, 1.8f, -1.7f}, {15.0f, 1.7f, -1.7f}, {30.0f, 1.4f, -2.0f}, {45.0f, 1.2f, -1.7f}}, //Cn for zone 8
             new float[,] {{0.0f, 1.2f, -1.1f}, {7.5f, 1.2f, -1.1f}, {15.0f, 1.1f, -1.1f}, {30.0f, 0.9f, -1.3f}, {45.0f, 0.8f, -1.1f}} //Cn for zone 9

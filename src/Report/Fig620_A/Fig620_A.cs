@@ -159,13 +159,10 @@ namespace WindAnalysis.Report.Fig620_A
                 {
                     case "Fig620_A_Page1":
 
-                        // Both lists are handed over once and then released. If the report
-                        // processes this subreport again, it gets null data sources until
-                        // GetReportData runs again.
+                        // Both lists stay in the fields, so every processing pass of this
+                        // subreport, such as a refresh, print layout or export, gets the same data.
                         e.DataSources.Add(new ReportDataSource("Fig620A_Case", objFig620Case));
                         e.DataSources.Add(new ReportDataSource("Fig620A_Region", obj620Region));
-                        objFig620Case = null;
-                        obj620Region = null;
 
                         break;
                     
@@ -415,7 +412,7 @@ namespace WindAnalysis.Report.Fig620_A
             {
                 // qh = Constant * Kz * Kzt * Kd * V² * I, times the unit pressure factor. Kzt is
                 // evaluated at the same height as Kz. If the topography text fields fail to parse,
-                // GetKzt throws and this returns 0.
+                // GetKzt throws and the exception passes to the caller.
                 qh = GlobalData._GlobalReportAP.Constant * GetKz(Height, Category, Zg, Alpha) * GetKzt(Convert.ToSingle(Height)) * GlobalData._GlobalReportAP.Kd * Math.Pow(GlobalData._GlobalReportAP.BasicWindSpeed, 2) * GlobalData._GlobalReportAP.ImportanceFactor
                 * GlobalData._GlobalReport.UnitPressureValue;
 
@@ -424,7 +421,7 @@ namespace WindAnalysis.Report.Fig620_A
             }
             catch
             {
-                return Convert.ToSingle(qh);
+                throw;
             }
         }
 
@@ -610,8 +607,8 @@ namespace WindAnalysis.Report.Fig620_A
                 else
                 {
                     // When the chain from GetCfC2 reaches this method with a ratio above 0.05,
-                    // this entry is 0. That 0 is the value the next table blends from.
-                    Cf1 = 0f;
+                    // this entry is the table value that the next table blends from.
+                    Cf1 = (ClearanceRatio == 0) ? arrCaseAB[_jaggedArrIndex][7, 1] : (Math.Abs(ClearanceRatio - A1) / Math.Abs(A2 - A1) * (C2 - C1) + C1);
                 }
 
                 cf.Add(Cf1);
@@ -1868,10 +1865,10 @@ namespace WindAnalysis.Report.Fig620_A
                 // writes happen before the lookups below, so this call reads its own values. Each
                 // call overwrites the rows again, so the last aspect ratio passed in decides what
                 // every later reader of table 11 sees.
-                arrCaseAB[11].SetValue((((AspectRatio - 30f) / 15f) * (1.75f - 1.7f) + 1.7f), 3, 1);
-                arrCaseAB[11].SetValue((((AspectRatio - 30f) / 15f) * (1.95f - 1.9f) + 1.9f), 5, 1);
-                arrCaseAB[11].SetValue((((AspectRatio - 30f) / 15f) * (1.95f - 1.9f) + 1.9f), 6, 1);
-                arrCaseAB[11].SetValue((((AspectRatio - 30f) / 15f) * (1.95f - 1.9f) + 1.9f), 7, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * (1.75f - 1.7f) + 1.7f), 3, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * (1.95f - 1.9f) + 1.9f), 5, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * (1.95f - 1.9f) + 1.9f), 6, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * (1.95f - 1.9f) + 1.9f), 7, 1);
 
                 List<float> cf = new List<float>();
 
@@ -2549,10 +2546,10 @@ namespace WindAnalysis.Report.Fig620_A
                 {
                     Cf1 = arrRegion[_jaggedArrIndex][1, 1];
                 }
-                else if (AspectRatio > 45f)
+                else if (AspectRatio >= 45f)
                 {
-                    // Beyond the last abscissa (45), the last row is used directly. Interpolating
-                    // there would leave the table.
+                    // At and beyond the last abscissa (45), the last row is used directly.
+                    // Interpolating there would leave the table, or at 45 divide 0 by 0.
                     Cf1 = arrRegion[_jaggedArrIndex][10, 1];
                 }
                 else if (AspectRatio <= 2f)

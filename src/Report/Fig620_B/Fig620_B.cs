@@ -1562,10 +1562,10 @@ namespace WindAnalysis.Report.Fig620_B
 				float ff15 = (jClosestAspectRatioExactIndex == -1) ? GlobalData._GlobalReport.GetIndexValue(arrRegion[_jaggedArrIndex], jClosestAspectRatioIncIndex, 2, 1) : GlobalData._GlobalReport.GetIndexValue(arrRegion[_jaggedArrIndex], jClosestAspectRatioExactIndex, 2, 1);
 
                 // Region C starts at B/s = 3, so for 2 ≤ B/s < 3 it takes its first non-zero row.
-                // Beyond 45 the last row is used, and at 2 or below the first row is used.
+                // At 45 and beyond the last row is used, and at 2 or below the first row is used.
                 if (AspectRatio >= 2 && AspectRatio < 3 && _jaggedArrIndex == 2)
                     Cf = arrRegion[_jaggedArrIndex][1, 1];
-                else if (AspectRatio > 45)
+                else if (AspectRatio >= 45)
                     Cf = arrRegion[_jaggedArrIndex][10, 1];
                 else if (AspectRatio <= 2)
                     Cf = arrRegion[_jaggedArrIndex][0, 1];
@@ -1688,9 +1688,9 @@ namespace WindAnalysis.Report.Fig620_B
                         ff15 = ((((Math.Abs(ClearanceRatio - ff11)) / (Math.Abs(ff12 - ff11))) * (ff14 - ff13)) + ff13);
                 }
                 else
-                    ff15 = 0f;
+                    ff15 = (ClearanceRatio == 0) ? arrCaseAB[i][7,1] : ((((Math.Abs(ClearanceRatio - ff11)) / (Math.Abs(ff12 - ff11))) * (ff14 - ff13)) + ff13);
                 // Other columns read this entry (index 2) as the value at the lower end of their
-                // aspect-ratio span. For B/s above 0.05 it is 0.
+                // aspect-ratio span, so it is filled for every B/s.
                 listValue.Add(ff15);
                 double ff21 = 1 - (Math.Pow((1 - RatioOfSolidAreaToGrossArea), 1.5));
 
@@ -2342,11 +2342,11 @@ namespace WindAnalysis.Report.Fig620_B
                 // This writes B/s-dependent values into rows 3, 5, 6 and 7 of column index 11 in
                 // the shared table, and the values stay there after the call. Example: B/s = 37.5
                 // gives row 3 = 1.70 + 0.5·0.05 = 1.725. GetCfC13 also reaches this code through
-                // its call to GetCfC12.
-                arrCaseAB[11].SetValue(((((float)AspectRatio - 30f) / 15f) * 0.049999952f) + 1.70f, 3, 1);
-                arrCaseAB[11].SetValue(((((float)AspectRatio - 30f) / 15f) * 0.05000007f) + 1.90f, 5, 1);
-                arrCaseAB[11].SetValue(((((float)AspectRatio - 30f) / 15f) * 0.05000007f) + 1.90f, 6, 1);
-                arrCaseAB[11].SetValue(((((float)AspectRatio - 30f) / 15f) * 0.05000007f) + 1.90f, 7, 1);
+                // its call to GetCfC12; a B/s above 45 writes the values for 45.
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * 0.049999952f) + 1.70f, 3, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * 0.05000007f) + 1.90f, 5, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * 0.05000007f) + 1.90f, 6, 1);
+                arrCaseAB[11].SetValue((((Math.Min(AspectRatio, 45f) - 30f) / 15f) * 0.05000007f) + 1.90f, 7, 1);
 
                 List<float> listValue = new List<float>();
                 int jClosestClearanceRatioExactIndex = GlobalData._GlobalReport.GetExactMatchIndex(ClearanceRatio, arrCaseAB[i], 1, 1);

@@ -127,10 +127,8 @@ namespace WindAnalysis.Report.Fig620_F
                     case "Fig620_F_Page1":
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("Fig620F_Case", objFig620Case));
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("Fig620F_Region", obj620Region));
-                        // The two lists are handed to the report once and then released. A second
-                        // subreport pass without another GetReportData call would receive null
-                        // data sources.
-                        objFig620Case = null; obj620Region = null;                    
+                        // The two lists stay in the fields, so every subreport pass, such as a
+                        // refresh, print layout or export, receives the same data.
                         break; 
                 }
             }
@@ -395,8 +393,8 @@ namespace WindAnalysis.Report.Fig620_F
                     _MatchIndexNext, 2, 1) : WAnalysis.GlobalData._GlobalReport.GetIndexValue(arrCaseAB[_jaggedArrIndex], ExactMatchIndex, 2, 1)); lstReportFigure620F.Add(_ExactMatchIndexValue);
                 float _CalCf = 0;
                 // The clearance interpolation result is kept only for AspectRatio <= 0.05.
-                // Otherwise element 2 of the list is 0, and GetCfC2 reads that value as its lower
-                // end.
+                // Otherwise element 2 of the list is 0, so GetCfC2 calls this method with an
+                // AspectRatio of 0 to read its lower end.
                 if (AspectRatio <= 0.05)
                 {
                     // At zero clearance, row 7 (key 0) is used directly, with no interpolation
@@ -448,7 +446,7 @@ namespace WindAnalysis.Report.Fig620_F
                     _MatchIndexNext, 2, 1) : WAnalysis.GlobalData._GlobalReport.GetIndexValue(arrCaseAB[_jaggedArrIndex], ExactMatchIndex, 2, 1)); lstReportFigure620F.Add(_ExactMatchIndexValue);
                 // Element 2 of the previous case holds that case's clearance-interpolated value.
                 // It is the lower end of the linear step in AspectRatio.
-                List<float> lstReportFigure620F1F = GetCfC1(AspectRatio, ClearanceRatio, RatioOfSolidAreaToGrossArea, arrCaseAB);
+                List<float> lstReportFigure620F1F = GetCfC1(0f, ClearanceRatio, RatioOfSolidAreaToGrossArea, arrCaseAB);
                 float _CalCfCd = 0; float _Cf = 0; float _CalCd = 0;
                 // This column's value is always computed, unlike in GetCfC1. The next case up
                 // reads it as its own lower end.
@@ -904,10 +902,10 @@ namespace WindAnalysis.Report.Fig620_F
                 // AspectRatio 37.5 gives (7.5 / 15) * 0.05 + 1.70 = 1.725 in row 3. The change
                 // stays in the field, so later lookups that reach table 11 through GetCfC13 also
                 // read these values.
-                arrCaseAB[11].SetValue(((float)(((AspectRatio - 30) / (45 - 30)) * (1.75f - 1.7f) + 1.7f)), 3, 1);
-                arrCaseAB[11].SetValue(((float)(((AspectRatio - 30) / (45 - 30)) * (1.95f - 1.9f) + 1.9f)), 5, 1);
-                arrCaseAB[11].SetValue(((float)(((AspectRatio - 30) / (45 - 30)) * (1.95f - 1.9f) + 1.9f)), 6, 1);
-                arrCaseAB[11].SetValue(((float)(((AspectRatio - 30) / (45 - 30)) * (1.95f - 1.9f) + 1.9f)), 7, 1);
+                arrCaseAB[11].SetValue(((float)(((Math.Min(AspectRatio, 45f) - 30) / (45 - 30)) * (1.75f - 1.7f) + 1.7f)), 3, 1);
+                arrCaseAB[11].SetValue(((float)(((Math.Min(AspectRatio, 45f) - 30) / (45 - 30)) * (1.95f - 1.9f) + 1.9f)), 5, 1);
+                arrCaseAB[11].SetValue(((float)(((Math.Min(AspectRatio, 45f) - 30) / (45 - 30)) * (1.95f - 1.9f) + 1.9f)), 6, 1);
+                arrCaseAB[11].SetValue(((float)(((Math.Min(AspectRatio, 45f) - 30) / (45 - 30)) * (1.95f - 1.9f) + 1.9f)), 7, 1);
 
                 List<float> lstReportFigure620F = new List<float>();
                 int ExactMatchIndex = WAnalysis.GlobalData._GlobalReport.GetExactMatchIndex(ClearanceRatio, arrCaseAB[_jaggedArrIndex], 1, 1);
@@ -1284,7 +1282,7 @@ namespace WindAnalysis.Report.Fig620_F
                 {
                     _CalCf = arrRegion[_jaggedArrIndex][1, 1];
                 }
-                else if (AspectRatio > 45)
+                else if (AspectRatio >= 45)
                 {
                     _CalCf = arrRegion[_jaggedArrIndex][10, 1];
                 }

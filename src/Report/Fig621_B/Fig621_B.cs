@@ -146,9 +146,9 @@ namespace WindAnalysis.Report.Fig621_B
             //Force 
 
             Microsoft.Reporting.WinForms.ReportParameter reportPara_TotalArea = new Microsoft.Reporting.WinForms.ReportParameter("totalArea", Area.Sum().ToString("N0") + " (sq. ft.)");
-            // baseShear and baseMoment stay "0" if the force table could not be built.
-            Microsoft.Reporting.WinForms.ReportParameter reportPara_BaseShear = new Microsoft.Reporting.WinForms.ReportParameter("baseShear", baseShear + " (lbs)");
-            Microsoft.Reporting.WinForms.ReportParameter reportPara_BaseMoment = new Microsoft.Reporting.WinForms.ReportParameter("baseMoment", baseMoment + " (lb-ft)");
+            // baseShear and baseMoment show "N/A" if the force table could not be built.
+            Microsoft.Reporting.WinForms.ReportParameter reportPara_BaseShear = new Microsoft.Reporting.WinForms.ReportParameter("baseShear", baseShear + " " + objReportParameter.ForceLabel);
+            Microsoft.Reporting.WinForms.ReportParameter reportPara_BaseMoment = new Microsoft.Reporting.WinForms.ReportParameter("baseMoment", baseMoment + " " + objReportParameter.MomentLabel);
             Microsoft.Reporting.WinForms.ReportParameter reportPara_multFactorLabel = new Microsoft.Reporting.WinForms.ReportParameter("multFactorLabel", objReportParameter.MultFactorLabel);
 
 
@@ -391,7 +391,7 @@ namespace WindAnalysis.Report.Fig621_B
                     // Areas are paired with rows in reverse order when iOptOrder is 0, and in the
                     // same order otherwise. Area must hold at least as many entries as the grid
                     // has rows. Otherwise the index throws, the catch below turns the whole force
-                    // table into null, and baseShear and baseMoment keep "0".
+                    // table into null, and baseShear and baseMoment show "N/A".
                     ForceValue = GetDesignWindForcesForceValue(Area[iArea], p);
 
                     obj_Fig621_B_DesignWindForces_SubreportFields.Add(new Fig621_B_DesignWindForces_SubreportFields(
@@ -468,6 +468,8 @@ namespace WindAnalysis.Report.Fig621_B
             {
                 // Any failure here, including an area index out of range, yields null for the
                 // "Force" data source.
+                baseShear = "N/A";
+                baseMoment = "N/A";
                 return null;
             }
         }
@@ -570,7 +572,7 @@ namespace WindAnalysis.Report.Fig621_B
 
         /// <summary>
         /// Velocity pressure at a height: constant * Kz * Kzt * Kd * V^2 * I * pressure unit
-        /// factor. It returns 0 if any input throws.
+        /// factor. It returns NaN if any input throws.
         /// </summary>
         private float Getqz(float Height)
         {
@@ -593,7 +595,7 @@ namespace WindAnalysis.Report.Fig621_B
             }
             catch
             {
-                return qz;
+                return float.NaN;
             }
         }
 

@@ -143,15 +143,12 @@ namespace WindAnalysis.Report.Fig622_A
             {
                 switch (e.ReportPath)
                 {
-                    // Both tables go to the same subreport, and the lists are dropped after the
-                    // first hand-off, so a second processing pass for this path would get null
+                    // Both tables go to the same subreport, and the lists are kept after the
+                    // first hand-off, so a later processing pass for this path gets the same
                     // sources.
                     case "Fig622_A_Page1":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", (System.Collections.IEnumerable)objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", (System.Collections.IEnumerable)objDesignWindForces));
-
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
                         break;
                 }
             }
@@ -165,7 +162,7 @@ namespace WindAnalysis.Report.Fig622_A
 
         /// <summary>
         /// Builds one row per height band for the pressure table, listed in the order the user
-        /// picked; returns null instead of throwing if any step fails.
+        /// picked; if any step fails, the error is passed on to the caller.
         /// </summary>
         private List<Fig622_A_DesignWindPressure> GetDesignWindPressure()
         {
@@ -232,7 +229,7 @@ namespace WindAnalysis.Report.Fig622_A
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -444,8 +441,7 @@ namespace WindAnalysis.Report.Fig622_A
                 float z_h = System.Convert.ToSingle(GlobalData.F621_txttxtRatio.Text);
                 int catIndex = -1;
 
-                // A ratio above 0.7 leaves catIndex at -1, so the table lookup gets an
-                // out-of-range row.
+                // A ratio above 0.7 uses the last table row.
                 if (z_h < 0.1f)
                 {
                     catIndex = 1;
@@ -457,6 +453,10 @@ namespace WindAnalysis.Report.Fig622_A
                 else if (z_h <= 0.7f)
                 {
                     catIndex = 3;
+                }
+                else
+                {
+                    catIndex = 4;
                 }
 
                 float TypeFirst = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetIndexValue(Data, catIndex, 2);
@@ -485,7 +485,7 @@ namespace WindAnalysis.Report.Fig622_A
             }
             catch
             {
-                return Cf;
+                throw;
             }
         }
 

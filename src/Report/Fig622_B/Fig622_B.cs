@@ -36,8 +36,8 @@ namespace WindAnalysis.Report.Fig622_B
             // further down. The forces method is the one that fills in those two fields; without
             // it they stay "0".
             objFig622_B_DesignWindPressure_SubreportFields = GetFig622_B_DesignWindPressure_SubreportFields();
-            // If this call fails it returns null and leaves baseShear and baseMoment at their last
-            // values, so the report shows totals without a forces table.
+            // If this call fails it shows the error, returns null and sets baseShear and baseMoment
+            // to "N/A".
             objFig622_B_DesignWindForces_SubreportFields = GetFig622_B_DesignWindForces_SubreportFields();
 
             reportViewer.LocalReport.ReportEmbeddedResource = "WindAnalysis.Report.Fig622_B.Fig622_B.rdlc";
@@ -150,8 +150,8 @@ namespace WindAnalysis.Report.Fig622_B
             ReportParameter ratio = new ReportParameter("ratio", objParameters.Ratio);
             // The total area is shown rounded to whole square feet.
             ReportParameter totalArea = new ReportParameter("totalArea", Area.Sum().ToString("N0") + " (sq. ft.)");
-            ReportParameter shear = new ReportParameter("baseShear", baseShear + " (lbs)");
-            ReportParameter moment = new ReportParameter("baseMoment", baseMoment + " (lb-ft)");
+            ReportParameter shear = new ReportParameter("baseShear", baseShear + " " + objParameters.ForceLabel);
+            ReportParameter moment = new ReportParameter("baseMoment", baseMoment + " " + objParameters.MomentLabel);
             #endregion For 62.2-B
 
             // Only the local reference is dropped. The parameters have already copied their values
@@ -280,10 +280,11 @@ namespace WindAnalysis.Report.Fig622_B
 
                 return lstFig622_B_DesignWindPressure_SubreportFields;
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure returns null. That makes the Pressure data source empty for the
                 // page-4 subreport.
+                MessageBox.Show(ex.Message);
                 return null;
             }
         }
@@ -405,8 +406,11 @@ namespace WindAnalysis.Report.Fig622_B
 
                 return lstFig622_B_DesignWindForces_SubreportFields;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                baseShear = "N/A";
+                baseMoment = "N/A";
                 return null;
             }
         }
@@ -615,11 +619,11 @@ namespace WindAnalysis.Report.Fig622_B
 
                 int d_div_h = 0;
                 // The ratio picks a table row: below 0.1 is row 1, up to 0.3 is row 2, and up to
-                // 0.7 is row 3. Anything else leaves the index at 0, which GetIndexValue receives
-                // as it stands.
+                // 0.7 is row 3. Anything larger is row 4.
                 if (D_div_h < 0.1f) { d_div_h = 1; }
                 else if (D_div_h <= 0.3f) { d_div_h = 2; }
                 else if (D_div_h <= 0.7f) { d_div_h = 3; }
+                else { d_div_h = 4; }
 
                 float Cfs = GlobalData._GlobalReport.GetIndexValue(Member, d_div_h, 2, 1); //To Assign Cf - Square Section
                 float Cfh = GlobalData._GlobalReport.GetIndexValue(Member, d_div_h, 3, 1); // To Assign Cf - Hexagonal Section
@@ -644,7 +648,7 @@ namespace WindAnalysis.Report.Fig622_B
             }
             catch
             {
-                return value;
+                throw;
             }
         }
 

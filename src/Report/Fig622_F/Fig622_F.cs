@@ -166,12 +166,9 @@ namespace WindAnalysis.Report.Fig622_F
                 switch (e.ReportPath)
                 {
                     case "Fig622_F_Page1":
-                        // These two lists are handed to the Page1 subreport and then released, so
-                        // this page's data is supplied for one processing pass.
+                        // These two lists are handed to the Page1 subreport on every processing pass.
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("DesignWindPressure", this.objDesignWindPressure));
                         e.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("DesignWindForces", this.objDesignWindForces));
-                        this.objDesignWindPressure = null;
-                        this.objDesignWindForces = null;
                         break;
                 }
             }
@@ -263,10 +260,10 @@ namespace WindAnalysis.Report.Fig622_F
 
                 return objDesignWindPressure;
             }
-            catch
+            catch (Exception ex)
             {
-                // On any failure the method returns null instead of a partial list.
-                return null;
+                // On any failure the error is passed on instead of a partial list.
+                throw ex;
             }
         }//from from GetDesignWindPressure
         private List<Fig622_F_DesignWindForces> GetDesignWindForces()
@@ -460,11 +457,10 @@ namespace WindAnalysis.Report.Fig622_F
                 c43 = C42 * C22 * C24 * C25 * C36 * C37 * C40;
                 return c43;
             }
-            catch
+            catch (Exception ex)
             {
-                // If any factor throws, 0 is returned and the row falls back to the minimum
-                // pressure.
-                return c43;
+                // If any factor throws, the error is passed on to the caller.
+                throw ex;
             }
         }// from Getqz (C43)
         private float GetP(float qz, float cf)
@@ -500,7 +496,7 @@ namespace WindAnalysis.Report.Fig622_F
                 float D = Convert.ToSingle(GlobalData.F621_txtDiameter.Text);
                 float txtRatio = Convert.ToSingle(GlobalData.F621_txttxtRatio.Text);
                 // Ratio bands: below 0.1 uses row index 1, up to 0.3 uses 2, and up to 0.7 uses 3.
-                // Above 0.7 the index stays 0.
+                // Above 0.7 row index 4 is used.
                 int index = 0;
                 if (txtRatio < 0.1f)
                 {
@@ -513,6 +509,10 @@ namespace WindAnalysis.Report.Fig622_F
                 else if (txtRatio <= 0.7f)
                 {
                     index = 3;
+                }
+                else
+                {
+                    index = 4;
                 }
 
                 float currentCflessThan10 = GlobalData._GlobalReport.GetIndexValue(cfLookuparray, index, 2, 1);
@@ -537,9 +537,8 @@ namespace WindAnalysis.Report.Fig622_F
             }
             catch
             {
-                // If the inputs fail to parse as numbers, 0 is returned, which gives a design
-                // pressure of MinPressure.
-                return result;
+                // If the inputs fail to parse as numbers, the error is passed on to the caller.
+                throw;
             }
         }
         private float[] Page5_GetDesignWindForcesShear(float[,] HeightArray)

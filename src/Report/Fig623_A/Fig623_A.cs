@@ -53,8 +53,8 @@ namespace WindAnalysis.Report.Fig623_A
                 //Creating Main report datasource
                 objDesignWindPressure = GetDesignWindPressure();
                 // This call also fills the shear and moment arrays that the base shear and base
-                // moment parameters read below. It must run before them, and if it fails those
-                // arrays stay null and the report setup throws.
+                // moment parameters read below. It must run before them, and if it fails the
+                // error is passed on before those arrays are read.
                 objDesignWindForces = GetDesignWindForces();
 
 
@@ -164,14 +164,12 @@ namespace WindAnalysis.Report.Fig623_A
 
                 switch (e.ReportPath)
                 {
-                    // The lists are handed over once and then released; if the subreport is
-                    // processed again, it gets null data sources.
+                    // The lists are kept after hand-over, so if the subreport is processed
+                    // again it gets the same data.
                     case "Fig623_A_Page1":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", (IEnumerable)objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", (IEnumerable)objDesignWindForces));
 
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
                         break;
                 }
             }
@@ -217,9 +215,8 @@ namespace WindAnalysis.Report.Fig623_A
                 {
                     float heightFrom = Convert.ToSingle(dataView.Table.Rows[row][0]);
                     float heightTo = Convert.ToSingle(dataView.Table.Rows[row][1]);                    
-                    // An empty column 2 is read as 1, while GetDesignWindForces reads an empty
-                    // cell as 0.23, so the same row can give different pressures in the two
-                    // tables.
+                    // An empty column 2 is read as 1, as in GetDesignWindForces, so the same row
+                    // gives the same pressure in the two tables.
                     float gustFactor = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[row][2]) == string.Empty ? "1" : dataView.Table.Rows[row][2]);
 
                     // Each coefficient is evaluated at the top of the band, which gives the larger
@@ -242,7 +239,7 @@ namespace WindAnalysis.Report.Fig623_A
 
                 return lstDesignWindPressure;
             }
-            catch { return null; }
+            catch (Exception ex) { throw ex; }
 
         }//GetDesignWindPressure Ends
 
@@ -280,15 +277,15 @@ namespace WindAnalysis.Report.Fig623_A
 
 
                 // Order 0 lists bands from the top down while grid rows count from the top, so the
-                // grid row is the upper bound minus the band index.
+                // grid row is the row count minus 1 minus the band index.
                 if (iGridcontrolOrders == 0)
                 {
                     for (index = HeightArray.GetUpperBound(0); index >= 0; index--)
                     {
-                        iGustIndex = HeightArray.GetUpperBound(0) - index;
-                        // A mismatch between the interval count and the grid row count throws
-                        // IndexOutOfRange, and the catch below turns that into a null list.
-                        G15 = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[iGustIndex][2]) == string.Empty ? (object)0.23F : dataView.Table.Rows[iGustIndex][2]);
+                        iGustIndex = dataView.Table.Rows.Count - 1 - index;
+                        // This is the row GetDesignWindForcesForce reads, so the pressure and the
+                        // force of a band come from the same grid row.
+                        G15 = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[iGustIndex][2]) == string.Empty ? (object)1F : dataView.Table.Rows[iGustIndex][2]);
                         lstDesignWindForces.Add(new Fig623_A_DesignWindForces(HeightArray[index, 0].ToString("N2") + "  -  " + HeightArray[index, 1].ToString("N2"),
                                                                             Area[index].ToString("N2"), GetP(HeightArray[index, 1], G15).ToString("N2"),
                                                                             GetDesignWindForcesForce(index, HeightArray[index, 1]).ToString("N0"),
@@ -300,7 +297,7 @@ namespace WindAnalysis.Report.Fig623_A
                 {
                     for (index = 0; index <= HeightArray.GetUpperBound(0); index++)
                     {
-                        G15 = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[index][2]) == string.Empty ? (object)0.23F : dataView.Table.Rows[index][2]);
+                        G15 = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[index][2]) == string.Empty ? (object)1F : dataView.Table.Rows[index][2]);
                         lstDesignWindForces.Add(new Fig623_A_DesignWindForces(HeightArray[index, 0].ToString("N2") + "  -  " + HeightArray[index, 1].ToString("N2"),
                                                                             Area[index].ToString("N2"), GetP(HeightArray[index, 1], G15).ToString("N2"),
                                                                             GetDesignWindForcesForce(index, HeightArray[index, 1]).ToString("N0"),
@@ -312,7 +309,7 @@ namespace WindAnalysis.Report.Fig623_A
                 return lstDesignWindForces;
 
             }
-            catch { return null; }
+            catch (Exception ex) { throw ex; }
         }
 
         
@@ -576,7 +573,7 @@ namespace WindAnalysis.Report.Fig623_A
                 else
                     row = index;
 
-                // An empty gust cell here defaults to 1, not the 0.23 used in the force list.
+                // An empty gust cell here defaults to 1, the same as in the force list.
                 float G15 = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[row][2]) == string.Empty ? "1" : dataView.Table.Rows[row][2]);
                 float area = Area[index];
                 float pressure = GetP(Height, G15);

@@ -283,7 +283,7 @@ namespace WindAnalysis.Report.Fig623_B
                             float _H1 = Convert.ToSingle(dt.Table.Rows[i][0]);
                             float _H2 = Convert.ToSingle(dt.Table.Rows[i][1]);
                             // An empty third column falls back to 0.23. A value that is present
-                            // but not numeric throws, and the catch then discards the whole list.
+                            // but not numeric throws, and the error is passed on.
                             tempu15 = Convert.ToSingle(
                                         (Convert.ToString(dt.Table.Rows[i][2]) == String.Empty ? 0.23F : dt.Table.Rows[i][2])
                                        );
@@ -317,8 +317,8 @@ namespace WindAnalysis.Report.Fig623_B
             }
             catch
             {
-                // On any failure the subreport receives a null list instead of partial rows.
-                return null;
+                // Any failure is passed on to the caller.
+                throw;
             }
         }
 
@@ -452,8 +452,10 @@ namespace WindAnalysis.Report.Fig623_B
             }
             catch
             {
-                // On failure this returns null, and baseShear and baseMoment keep whatever values
-                // they held before.
+                // On failure this returns null, and baseShear and baseMoment are cleared so no
+                // total is shown.
+                baseShear = String.Empty;
+                baseMoment = String.Empty;
                 return null;
             }
         }
@@ -580,9 +582,8 @@ namespace WindAnalysis.Report.Fig623_B
             }
             catch
             {
-                // A failure returns 0, so that band shows zero velocity pressure and, in GetP,
-                // falls back to the minimum pressure.
-                return tempqz;
+                // A failure is passed on to the caller instead of returning a pressure.
+                throw;
             }
         }
 

@@ -156,10 +156,8 @@ namespace WindAnalysis.Report.Fig623_F
                         // definition.
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
-                        // The lists are handed over once. After this, the fields hold null until
-                        // GetReportData rebuilds them.
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
+                        // The fields keep their lists until GetReportData rebuilds them, so the
+                        // subreport can be processed again.
                         break;
                 }
             }
@@ -207,7 +205,7 @@ namespace WindAnalysis.Report.Fig623_F
                     float componentFrom = Convert.ToSingle(dv_Fig623_Parameters.Table.Rows[tempIndex][0]);
                     float componentTo = Convert.ToSingle(dv_Fig623_Parameters.Table.Rows[tempIndex][1]);
                     // An empty cell in column 2 falls back to 0.23 in this table.
-                    // GetDesignWindForcesForce uses 1 for the same empty cell.
+                    // GetDesignWindForcesForce uses the same value for an empty cell.
                     float I15 = Convert.ToSingle(Convert.ToString(dv_Fig623_Parameters.Table.Rows[tempIndex][2]) == string.Empty ? 0.23f : dv_Fig623_Parameters.Table.Rows[tempIndex][2]);
 
                     kz = GetKz(componentTo);
@@ -237,7 +235,7 @@ namespace WindAnalysis.Report.Fig623_F
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -278,10 +276,10 @@ namespace WindAnalysis.Report.Fig623_F
                         arr_Length = HeightArray.GetUpperBound(0);
                         for (int i = arr_Length; i >= 0; i--)
                         {
-                            // The grid row is mirrored against the height index. With 3 bands, i =
+                            // The grid row is mirrored against the height index. With 3 rows, i =
                             // 2 reads row 0 and i = 0 reads row 2, the same mapping
                             // GetDesignWindForcesForce uses.
-                            tempIndex = HeightArray.GetUpperBound(0) - i;
+                            tempIndex = dv_Fig623_Parameters.Table.Rows.Count - 1 - i;
                             I15 = Convert.ToSingle(Convert.ToString(dv_Fig623_Parameters.Table.Rows[tempIndex][2]) == string.Empty ? 0.23f : dv_Fig623_Parameters.Table.Rows[tempIndex][2]);
 
                             lst_Fig623_F_DesignWindForces.Add(new Fig623_F_DesignWindForces(
@@ -315,7 +313,7 @@ namespace WindAnalysis.Report.Fig623_F
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -615,9 +613,9 @@ namespace WindAnalysis.Report.Fig623_F
                     j = index;
                 }
 
-                // An empty column-2 cell falls back to 1 here, not to the 0.23 used in the
+                // An empty column-2 cell falls back to 0.23 here, the same value used in the
                 // pressure table.
-                float Gf = Convert.ToSingle(Convert.ToString(dv_Fig623_Parameters.Table.Rows[j][2]) == string.Empty ? 1 : dv_Fig623_Parameters.Table.Rows[j][2]);
+                float Gf = Convert.ToSingle(Convert.ToString(dv_Fig623_Parameters.Table.Rows[j][2]) == string.Empty ? 0.23f : dv_Fig623_Parameters.Table.Rows[j][2]);
                 float SArea = Area[index];
                 float Presure = GetP(Height, Gf);
                 return SArea * (Presure / GlobalData._GlobalReport.UnitPressureValue) * GlobalData._GlobalReport.UnitForceValue;

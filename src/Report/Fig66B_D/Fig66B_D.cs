@@ -63,8 +63,8 @@ namespace WindAnalysis.Report.Fig66B_D
 
 
         /// <summary>
-        /// Each list below is handed to one subreport and then set to null, so each list feeds only
-        /// one processing pass.
+        /// Each list below is handed to one subreport and kept, so every processing pass gets the
+        /// same list.
         /// </summary>
         List<Fig66B_D_Page2_InternalPressureCoefficient_Fields> objInternalPressureCoefficient; //Page 2
 
@@ -346,7 +346,7 @@ namespace WindAnalysis.Report.Fig66B_D
                                                                                 rpExposureCategory,rpExposureCategoryConstant,rpAlpha,rpZg,rpBasicWindSpeed,rpStructureHeight,
                                                                                 rpWidth,rpDepth,rpNaturalFrequency,rpDampingRatio,
                                                                                 rpKh,rpKzz,rpKzz1,rpKzt,rpTopography, rpKd,rpHiddenReductionFactorLabel,
-                                                                                rpHiddenAogLabel,rpHiddenAogLabel,rpHiddenAogValue,rpHiddenViLabel,rpHiddenViValue,rpHiddenEqualTo,
+                                                                                rpHiddenAogLabel,rpHiddenAogValue,rpHiddenViLabel,rpHiddenViValue,rpHiddenEqualTo,
                                                                                 //Topography_SubReport
                                                                                 rpLh,rpH,rpH_Lh,rpK1,rpX,rpX_Lh,rpK2Value,rpK3_H,rpHideZLh,rpHeading,
                                                                                 //GustFactor
@@ -360,7 +360,7 @@ namespace WindAnalysis.Report.Fig66B_D
 
                                                                                 rpPage7_TotalArea,rpPage7_BaseShear,rpPage7_BaseMoment,rpPage8_TotalArea,rpPage8_BaseShear,rpPage8_BaseMoment,
 
-                                                                                rpEqualTo,rpQiPlusHeaderValue,rpUnitPressureLabel,rpUnitForceLabel,rpUnitMomentLabel
+                                                                                rpEqualTo,rpUnitPressureLabel,rpUnitForceLabel,rpUnitMomentLabel
                                                                                  });
 
                 // Data is supplied only through the subreport callback. Clearing here stops stale
@@ -394,10 +394,8 @@ namespace WindAnalysis.Report.Fig66B_D
                 {
                     case "Fig66B_D_Page2":
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-                        // The list is dropped after it is handed over. If the viewer processes
-                        // this subreport again, it receives null until GetReportData rebuilds the
-                        // list.
-                        objInternalPressureCoefficient = null;
+                        // The list is kept after it is handed over. If the viewer processes
+                        // this subreport again, it receives the same list.
                         break;
 
                     case "Fig66B_D_Page4":
@@ -406,11 +404,6 @@ namespace WindAnalysis.Report.Fig66B_D
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureTwo", objDesignWindPressureTwo));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureThree", objDesignWindPressureThree));
 
-                        objWallPressureCoefficient = null;
-                        objDesignWindPressure = null;
-                        objDesignWindPressureTwo = null;
-                        objDesignWindPressureThree = null;
-
                         break;
 
                     case "Fig66B_D_Page5":
@@ -418,30 +411,21 @@ namespace WindAnalysis.Report.Fig66B_D
                         e.DataSources.Add(new ReportDataSource("Page5_DesignWindPressureTwo", objPage5_DesignWindPressureTwo));
                         e.DataSources.Add(new ReportDataSource("CombinedNetPressure", objCombinedNetPressure));
 
-                        objPage5_DesignWindPressure = null;
-                        objPage5_DesignWindPressureTwo = null;
-                        objCombinedNetPressure = null;
-
                         break;
 
                     case "Fig66B_D_Page6":
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-
-                        objDesignWinwardWall = null;
 
                         break;
 
                     case "Fig66B_D_Page7":
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
 
-                        objDesignWindForces = null;
-
                         break;
 
                     case "Fig66B_D_Page8":
                         e.DataSources.Add(new ReportDataSource("Page8_DesignWindForces", objPage8_DesignWindForces));
 
-                        objPage8_DesignWindForces = null;
                         break;
 
                 }

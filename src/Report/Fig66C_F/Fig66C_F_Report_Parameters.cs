@@ -66,10 +66,10 @@ namespace WindAnalysis.Report.Fig66C_F
             {
                 float fZg_10 = GlobalData._GlobalReportAP.Zg;
                 float kz_10 = GlobalData._GlobalReportAP.Kz10;
-                // The exponent 2/alpha is cast to int for display only, so a value such as 2/9.5
-                // prints as 0.
+                // The exponent 2/alpha is shown with two decimals, so a value such as 2/9.5
+                // keeps its fractional part.
                 float alpha_10 = 2 / GlobalData._GlobalReportAP.Alpha;
-                return kz_10.ToString("N2") + Cons.Notation_KZ + Cons.Notation_10_Space + ((int)fZg_10).ToString("N0") + Cons.Space + Cons.Unit_Length + Cons.Notation_Subscript_Space + (int)alpha_10 + Cons.Power;
+                return kz_10.ToString("N2") + Cons.Notation_KZ + Cons.Notation_10_Space + ((int)fZg_10).ToString("N0") + Cons.Space + Cons.Unit_Length + Cons.Notation_Subscript_Space + alpha_10.ToString("N2") + Cons.Power;
             }
         }
 

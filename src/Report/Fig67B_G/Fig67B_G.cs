@@ -221,7 +221,7 @@ namespace WindAnalysis.Report.Fig67B_G
                     constant,constant1,meanSeaLevel,airDensity,category,importanceFactor,exposureCategory,
                     exposureCategoryConstant,alpha,zg,
                     basicWindSpeed,structureHeight,width,depth,frequency,dampingRatio,kh,kzz,kzz1,kzt,Topogarphy,kd,
-                    lh,h,h_Lh,k1,x,x_Lh,k2Value,k3_h,hideZLh,Heading,hiddenReductionFactorLabel,hiddenAogLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
+                    lh,h,h_Lh,k1,x,x_Lh,k2Value,k3_h,hideZLh,Heading,hiddenReductionFactorLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
                     zmin,e_Page2,l_Page2,c_Page2,bNeg_Page2,alphaNeg_Page2,bCarrot_Page2,alphaCarrot_Page2,
                     dampingRatio_Page3,naturalFrequency_Page3,z,lz1,lz2,q,vz,n1,rn,nh,nb,nl,rh,rb,rL,r,
                     GPeakFactor,gq,gv,gr,g,GustFactorEq,f,hD,d,f_D,hD_D,zoneA,zoneB,zoneC,
@@ -237,7 +237,7 @@ namespace WindAnalysis.Report.Fig67B_G
                 // sub-reports, through the SubreportProcessing handler.
                 reportViewer.LocalReport.DataSources.Clear();
                 // A new handler is attached on every call to GetReportData. Each page's lists are
-                // released once they have been handed to the sub-report.
+                // kept so that a sub-report can be processed again.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
                 reportViewer.Visible = true;
                 reportViewer.LocalReport.Refresh();
@@ -258,7 +258,6 @@ namespace WindAnalysis.Report.Fig67B_G
                     case "Fig67B_G_Page2":
                         #region Fig67B_G_Page2
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-                        objInternalPressureCoefficient = null;
                         #endregion
                         break;
 
@@ -266,8 +265,6 @@ namespace WindAnalysis.Report.Fig67B_G
                         #region Fig67B_G_Page4
                         e.DataSources.Add(new ReportDataSource("ExternalPressureLoadCaseA", objExternalPressureLoadCaseA));
                         e.DataSources.Add(new ReportDataSource("ExternalPressureLoadCaseB", objExternalPressureLoadCaseB));
-                        objExternalPressureLoadCaseA = null;
-                        objExternalPressureLoadCaseB = null;
                         #endregion
                         break;
 
@@ -276,9 +273,6 @@ namespace WindAnalysis.Report.Fig67B_G
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("Page5_WallPressure", objPage5_WallPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objWallPressureCoefficient = null;
-                        objPage5_WallPressure = null;
-                        objDesignWinwardWall = null;
                         #endregion
                         break;
 
@@ -286,7 +280,6 @@ namespace WindAnalysis.Report.Fig67B_G
                         #region Fig67B_G_Page6
                         //Design wind pressure P
                         e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-                        objPage6_DesignWindForces = null;
                         #endregion
                         break;
 
@@ -294,7 +287,6 @@ namespace WindAnalysis.Report.Fig67B_G
                         #region Fig67B_G_Page7
                         //Design wind pressure P
                         e.DataSources.Add(new ReportDataSource("Page7_DesignWindForces", objPage7_DesignWindForces));
-                        objPage7_DesignWindForces = null;
                         #endregion
                         break;
                 }
@@ -938,7 +930,7 @@ namespace WindAnalysis.Report.Fig67B_G
                 int rowMatchIndex = GlobalData._GlobalReport.GetMatchIndex(domeXIndex, _arrDomedRoofsZoneC, 1, 2);
                 int rowMatchUpIndex = rowMatchIndex == 2 ? 2 : rowMatchIndex + 1;
                 int colMatchIndex = GlobalData._GlobalReport.GetMatchIndexForRow(domeYIndex, _arrDomedRoofsZoneC, 1, 2);
-                int colMatchUpIndex = domeYIndex >= 0.50 ? 4 : colMatchIndex + 1;
+                int colMatchUpIndex = domeYIndex >= 0.50 ? 2 : colMatchIndex + 1;
 
                 float cpF6 = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, rowMatchIndex, colMatchIndex, 2, 2);
                 float cpH6 = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, rowMatchIndex, colMatchUpIndex, 2, 2);

@@ -179,7 +179,7 @@ namespace WindAnalysis.Report.Fig67C_G
                                                                             constant, meanSeaLevel,airDensity,category,  
                                                                             importanceFactor,exposureCategory,exposureCategoryConstant, alpha, zg, 
                                                                             basicWindSpeed,structureHeight,width,depth,kh,kzz,kzz1,kzt,topography,kd,
-                                                                            hiddenReductionFactorLabel,hiddenAogLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
+                                                                            hiddenReductionFactorLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
                                                                             lh,h,h_lh,k1,x,x_lh,k2,z_lh,k3_h,hideZLh,heading,
                                                                             zmin,e,t,c,z,lz1,lz2,q,g,
                                                                             f,hD,d,f_D,hD_D,zoneA,zoneB,zoneC,page6_TotalArea,page6_BaseShear,page6_BaseMoment,page7_TotalArea,page7_BaseShear,page7_BaseMoment,hiddenQiLabel,hiddenQiValue,qiPlusHeaderValue,equalTo,unitPressure,unitForce,unitMoment});
@@ -208,32 +208,24 @@ namespace WindAnalysis.Report.Fig67C_G
                 switch (e.ReportPath)
                 {
                     case "Fig67C_G_Page2":
-                        // The list field is cleared once it has been handed to the data source. A
-                        // second processing pass for the same subreport would then get null.
+                        // The list fields are kept after they are handed to the data source, so a
+                        // later processing pass for the same subreport gets the same data.
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-                        objInternalPressureCoefficient = null;
                         break;
                     case "Fig67C_G_Page4":
                         e.DataSources.Add(new ReportDataSource("ExternalPressureLoadCaseA", objExternalPressureLoadCaseA));
                         e.DataSources.Add(new ReportDataSource("ExternalPressureLoadCaseB", objExternalPressureLoadCaseB));
-                        objExternalPressureLoadCaseA = null;
-                        objExternalPressureLoadCaseB = null;
                         break;
                     case "Fig67C_G_Page5":
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("Page5_WallPressure", objPage5_WallPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objWallPressureCoefficient = null;
-                        objPage5_WallPressure = null;
-                        objDesignWinwardWall = null;
                         break;
                     case "Fig67C_G_Page6":
                         e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-                        objPage6_DesignWindForces = null;
                         break;
                     case "Fig67C_G_Page7":
                         e.DataSources.Add(new ReportDataSource("Page7_DesignWindForces", objPage7_DesignWindForces));
-                        objPage7_DesignWindForces = null;
                         break;
 
                 }
@@ -630,9 +622,9 @@ namespace WindAnalysis.Report.Fig67C_G
                 int ColIndexUpper = GlobalData._GlobalReport.GetMatchIndex(hD_Dinput, _arrDomedRoofsZoneC, 1, 2);
                 int ColIndexLower = ColIndexUpper == 2 ? 2 : ColIndexUpper + 1;
                 int RowIndexUpper = GlobalData._GlobalReport.GetMatchIndexForRow(fD_Dinput, _arrDomedRoofsZoneC, 1, 2);
-                // At the 0.5 cap the row index 4 lies past the 3-column zone C table. What happens
-                // then depends on how GetIndexValue treats that index.
-                int RowIndexLower = fD_Dinput >= 0.5 ? 4 : RowIndexUpper + 1;
+                // Two is the last f/D column in the zone C table, which has three entries
+                // including the -1 marker.
+                int RowIndexLower = fD_Dinput >= 0.5 ? 2 : RowIndexUpper + 1;
 
                 float ColUpperRowUpper = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, ColIndexUpper, RowIndexUpper, 2, 2);
                 float ColUpperRowLower = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, ColIndexUpper, RowIndexLower, 2, 2);

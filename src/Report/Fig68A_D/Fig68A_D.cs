@@ -192,7 +192,7 @@ namespace WindAnalysis.Report.Fig68A_D
                     meanSeaLevel,airDensity,category,importanceFactor,exposureCategory,
                     exposureCategoryConstant,alpha,zg,basicWindSpeed,structureHeight,kh,
                     kzz,kzz1,kzt,topography,kd,g,hiddenReductionFactorLabel,hiddenAogLabel,
-                    hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
+                    hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
                     lh,h,h_lh,k1,x,x_lh,k2Value,z_lh,k3_h,heading,condition,
                     ratio,cpWindward,cpCenter,cpLeeward,alternateLabel,cpWinwardLabel,cpWinwardValue,hiddenEqualToPage3,
                     hiddenQiLabel,hiddenQiValue,hl,hiddenAreaLabel,hiddenAreaValue,minUnitPressure,

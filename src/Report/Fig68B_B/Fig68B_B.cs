@@ -212,8 +212,8 @@ namespace WindAnalysis.Report.Fig68B_B
         }
 
         /// <summary>
-        /// Hands each subreport its prepared list and then drops the field. A second processing of
-        /// the same subreport in one run would get a null source.
+        /// Hands each subreport its prepared list. The fields are kept, so a later processing of
+        /// the same subreport gets the same data.
         /// </summary>
         void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {
@@ -224,31 +224,22 @@ namespace WindAnalysis.Report.Fig68B_B
                 {
                     case "Fig68B_B_Page2":
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-                        objInternalPressureCoefficient = null;
                         break;
                     case "Fig68B_B_Page4":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("RoofPressureCoefficients", objRoofPressureCoefficients));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureOverhang", objDesignWindPressureOverhang));
-                        objDesignWindPressure = null;
-                        objRoofPressureCoefficients = null;
-                        objDesignWindPressureOverhang = null;
                         break;
                     case "Fig68B_B_Page5":
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("Page5_WallPressure", objPage5_WallPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objWallPressureCoefficient = null;
-                        objPage5_WallPressure = null;
-                        objDesignWinwardWall = null;
                         break;
                     case "Fig68B_B_Page6":
                         e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-                        objPage6_DesignWindForces = null;
                         break;
                     case "Fig68B_B_Page7":
                         e.DataSources.Add(new ReportDataSource("Page7_DesignWindForces", objPage7_DesignWindForces));
-                        objPage7_DesignWindForces = null;
                         break;
                 }
             }

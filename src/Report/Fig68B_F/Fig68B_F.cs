@@ -356,7 +356,7 @@ namespace WindAnalysis.Report.Fig68B_F
                 string WP_Center_PPlus = CalculateDWPPPlusValue(GCpC);
                 string WP_Leeward_PPlus = CalculateDWPPPlusValue(GCpL);
                 // When there is no alternate, Value2 is -1, so these strings hold a pressure for
-                // GCp = -1. They are only placed in the report when the alternate row is added.
+                // GCp = -1. They are only placed in the report when Value2 is set.
                 string WP_AlternatePlus = CalculateDWPPPlusValue(Value2);
 
                 string WP_Windward_PMinus = CalculateDWPPMinusValue(GCpW);
@@ -418,8 +418,8 @@ namespace WindAnalysis.Report.Fig68B_F
                     objAlternateWindward.GCp = optCondition == 0 ? (Ratio >= 0.2f && Ratio < 0.3f ? Value2.ToString("N3") : "") : "";
                     objAlternateWindward.GCpiPlus = optCondition == 0 ? DWP_Plus : "";
                     objAlternateWindward.GCpiMinus = optCondition == 0 ? DWP_Minus : "";
-                    objAlternateWindward.PPlus = optCondition == 0 ? WP_AlternatePlus : "";
-                    objAlternateWindward.PMinus = optCondition == 0 ? WP_AlternateMinus : "";
+                    objAlternateWindward.PPlus = optCondition == 0 && Value2 != -1 ? WP_AlternatePlus : "";
+                    objAlternateWindward.PMinus = optCondition == 0 && Value2 != -1 ? WP_AlternateMinus : "";
                     objFields.Add(objAlternateWindward);
                 }
                 return objFields;
@@ -570,14 +570,12 @@ namespace WindAnalysis.Report.Fig68B_F
             B198 = GlobalData._GlobalReport.GetIndexValue(_arrFig65B_611_Zone3_Area, B197Index_B191_B195, 1, 2);
 
             int chkResults = Convert.ToInt32(GlobalData.F611_chkIncludeDesign.IsChecked);
-            // Convert.ToInt32 on the elevation text throws for a non-integer entry such as "12.5".
-            // The height is parsed as a float first and then rounded.
-            int txtParaphetValue = (Convert.ToInt32(GlobalData.F611_txtParapetElevation.Text) - Convert.ToInt32(Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text)));
-            // Parapet height is the parapet elevation minus the building height, with both
-            // truncated to whole numbers. It only counts when the checkbox is set, it is 3 or
+            float txtParaphetValue = Convert.ToSingle(GlobalData.F611_txtParapetElevation.Text) - Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text);
+            // Parapet height is the parapet elevation minus the building height, keeping any
+            // fractional part. It only counts when the checkbox is set, it is 3 or
             // more, and the roof angle is at most 7 degrees. Otherwise it is forced to 2 so later
             // checks see it as "no parapet".
-            ParapetHeight = (chkResults == 1 && txtParaphetValue >= 3 && RoofAngle <= 7) ? txtParaphetValue : 2;
+            ParapetHeight = (chkResults == 1 && txtParaphetValue >= 3 && RoofAngle <= 7) ? (int)txtParaphetValue : 2;
 
             // Must run after ParapetHeight is set, because CalculateEPCGCpMinus3 reads it.
             EPCGCpPlus2 = CalculateEPCGCpPlus2();

@@ -404,11 +404,11 @@ namespace WindAnalysis.Report.GustFactor
                 float Z0;
                 z1 = 0.6f * Convert.ToSingle(Height);
                 Z0 = 0;
-                // A value of 0 takes E as the lower bound, 1 takes the pressure product, and 2
+                // A value of 0 takes Zmin as the lower bound, 1 takes the pressure product, and 2
                 // takes Zmin. Any other value leaves the bound at 0, so only 0.6 times the height
                 // remains.
                 if (_ZValueToUse == 0)
-                    Z0 = Convert.ToSingle(E);
+                    Z0 = Convert.ToSingle(Zmin);
                 else if (_ZValueToUse == 1)
                     Z0 = WindAnalysis.WAnalysis.GlobalData._GlobalReport.MinPressure * WindAnalysis.WAnalysis.GlobalData._GlobalReport.UnitPressureValue;
                 else if (_ZValueToUse == 2)

@@ -503,9 +503,9 @@ namespace WindAnalysis.Report.GustFactor
                 float ZMean = 0f;
                 if (_ZValueToUse == 0)
                 {
-                    // Option 0 takes the exponent E as the height value, option 1 the minimum
+                    // Option 0 takes the exposure Zmin as the height value, option 1 the minimum
                     // pressure scaled by the pressure unit factor, and option 2 the exposure Zmin.
-                    ZMean = Convert.ToSingle(E);
+                    ZMean = GetZmin();
                 }
                 else if (_ZValueToUse == 1)
                 {

@@ -207,19 +207,19 @@ namespace WindAnalysis.Report.Helper
             St2len = St2.Length;
             int Loc = lenSt1 - St2len;
 
-            if (Loc <= 0)
+            if (Loc < 0)
             {
-                FindPosOfLastWord = 0;
+                FindPosOfLastWord = -1;
                 return FindPosOfLastWord;
             }
 
-            for (iLoop = Loc; iLoop >= 1; iLoop += -1)
+            for (iLoop = Loc + 1; iLoop >= 1; iLoop += -1)
             {
 
                 iLoc = St1.IndexOf(St2, iLoop - 1);
 
                 FindPosOfLastWord = iLoc;
-                if (iLoc != 0)
+                if (iLoc >= 0)
                 {
                     return FindPosOfLastWord;
                 }
@@ -246,8 +246,8 @@ namespace WindAnalysis.Report.Helper
             string sTemp = string.Empty;
             Collection iCalTempCollection = new Collection();
             Collection TempCollection = new Collection();
-            ReplaceStr(sString1, ":", " ");
-            ReplaceStr(sString1, ";", " ");
+            sString1 = sString1.Replace(":", " ");
+            sString1 = sString1.Replace(";", " ");
             ReplaceStr(sString1, ",", " ");
             ReplaceStr(sString1, "\t", " ");
             ReplaceStr(sString1, "\r", " ");

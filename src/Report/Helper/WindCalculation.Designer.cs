@@ -87,6 +87,7 @@ namespace WindAnalysis.Report.Helper
                     break;
                 }
                 case 5:
+                    intervals = HeightIntervalArray(height, interval, userIntervals);
                     break;
             }
             switch (order)

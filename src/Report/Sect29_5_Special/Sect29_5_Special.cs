@@ -276,14 +276,11 @@ namespace WindAnalysis.Report.Sect29_5_Special
                     // source.
                     case "Sect29_5_Special_Page1":
 
-                        // The list fields are cleared after they are handed over, so processing
-                        // the subreport again without a new GetReportData call supplies null
+                        // The list fields stay set after they are handed over, so processing
+                        // the subreport again without a new GetReportData call supplies the same
                         // sources.
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", this.objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", this.objDesignWindForces));
-
-                        this.objDesignWindPressure = null;
-                        this.objDesignWindForces = null;
 
                         return;
                     default:
@@ -356,8 +353,8 @@ namespace WindAnalysis.Report.Sect29_5_Special
        
         /// <summary>
         /// Builds the force/shear/moment table from the height intervals. It also fills the Page5
-        /// arrays that GetReportData reads for base shear and base moment. A caught failure returns
-        /// null, and the caller then reads Page5 arrays that may be stale or unset.
+        /// arrays that GetReportData reads for base shear and base moment. A failure is passed on
+        /// to the caller.
         /// </summary>
         private List<Sect29_5_Special_DesignWindForces> GetDesignWindForces()
         {
@@ -390,9 +387,9 @@ namespace WindAnalysis.Report.Sect29_5_Special
                         {
                             // Both cases pass the HeightArray index to GetDesignWindForcesForce,
                             // which does its own mirroring. Here TrueIndex is only used to read
-                            // area and Cf for the displayed row. Reading rows in reverse order
-                            // here must stay consistent with that mapping.
-                            TrueIndex = HeightArray.GetUpperBound(0) - index;
+                            // area and Cf for the displayed row, with the same mapping from the
+                            // last grid row.
+                            TrueIndex = dataView.Table.Rows.Count - 1 - index;
                             area = Convert.ToSingle((Convert.ToString(dataView.Table.Rows[TrueIndex][2])) == string.Empty ? 1 : (dataView.Table.Rows[TrueIndex][2]));
                             _cf = Convert.ToSingle((Convert.ToString(dataView.Table.Rows[TrueIndex][3])) == string.Empty ? 1 : (dataView.Table.Rows[TrueIndex][3]));
                             objSect29_5_Special_DesignWindForces.Add(new Sect29_5_Special_DesignWindForces((HeightArray[index, 0]).ToString("N2") + "  -  " + (HeightArray[index, 1]).ToString("N2"), area.ToString("N2"), GetP(HeightArray[index,1],_cf).ToString("N2"), GetDesignWindForcesForce(index, HeightArray[index, 1]).ToString("N0"), Page5_ShearArray[index].ToString("N0"), Page5_MomentArray[index].ToString("N0")));
@@ -414,7 +411,7 @@ namespace WindAnalysis.Report.Sect29_5_Special
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 

@@ -537,6 +537,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
         {
             get
             {
+                _lstPs30Zone.Clear();
                 _lstPs30Zone.Add(GetPs30ZoneALoadCase1());
                 _lstPs30Zone.Add(GetPs30ZoneBLoadCase1());
                 _lstPs30Zone.Add(GetPs30ZoneCLoadCase1());
@@ -560,6 +561,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
             {
                 // The same rounded importance factor applies to every location. One entry is added
                 // per location so the lists line up by index.
+                _lstI.Clear();
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
                     _lstI.Add(Convert.ToSingle(Math.Round(GlobalData._GlobalReportSP.ImportanceFactor, 2)));
@@ -578,6 +580,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
                 // The height and exposure factor does not vary by zone. It is computed once and
                 // repeated for each location.
                 float _adjFactor = GetAdustmentFactor();
+                _lstAdustmentFactor.Clear();
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
                     _lstAdustmentFactor.Add(_adjFactor);
@@ -593,15 +596,16 @@ namespace WindAnalysis.Report.SimplifiedMWFS
         {
             get
             {
-                if (_lstPs30Zone == null)
+                _lstEndingP.Clear();
+                if (_lstPs30Zone.Count == 0)
                 {
                     _lstPs30Zone = Ps30ZoneList;
                 }
-                if (_lstAdustmentFactor == null)
+                if (_lstAdustmentFactor.Count == 0)
                 {
                     _lstAdustmentFactor = AdustmentFactor;
                 }
-                if (_lstI == null)
+                if (_lstI.Count == 0)
                 {
                     _lstI = I;
                 }

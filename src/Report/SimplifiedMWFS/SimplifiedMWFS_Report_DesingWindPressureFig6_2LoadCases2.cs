@@ -30,6 +30,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
             {
                 // The order of these calls must match _lstLocation, because EndingP pairs entries
                 // by index.
+                _lstPs30Zone.Clear();
                 _lstPs30Zone.Add(GetPs30ZoneALoadCase2());
                 _lstPs30Zone.Add(GetPs30ZoneBLoadCase2());
                 _lstPs30Zone.Add(GetPs30ZoneCLoadCase2());
@@ -49,6 +50,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
         {
             get
             {
+                _lstI.Clear();
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
                     // The importance factor is the same for every zone; it is repeated once per
@@ -66,6 +68,7 @@ namespace WindAnalysis.Report.SimplifiedMWFS
                 // One height factor applies to all zones, so it is computed once and copied for
                 // each location.
                 float factor = GetAdustmentFactor();
+                _lstAdustmentFactor.Clear();
 
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {
@@ -86,9 +89,10 @@ namespace WindAnalysis.Report.SimplifiedMWFS
                 float importanceFactor;
                 float endingP;
 
-                if (_lstPs30Zone == null) { _lstPs30Zone = Ps30ZoneList; }
-                if (_lstAdustmentFactor == null) { _lstAdustmentFactor = AdustmentFactor; }
-                if (_lstI == null) { _lstI = I; }
+                if (_lstPs30Zone.Count == 0) { _lstPs30Zone = Ps30ZoneList; }
+                if (_lstAdustmentFactor.Count == 0) { _lstAdustmentFactor = AdustmentFactor; }
+                if (_lstI.Count == 0) { _lstI = I; }
+                _lstEndingP.Clear();
 
                 for (int i = 0; i < _lstLocation.Count; i++)
                 {

@@ -235,10 +235,8 @@ namespace WindAnalysis.Report.TableSpecialD_F
                     e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                     e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
 
-                    // The fields are cleared after the first hand-off. If the subreport is
-                    // processed again, it receives null lists unless GetReportData runs first.
-                    objDesignWindPressure = null;
-                    objDesignWindForces = null;
+                    // The fields are kept after the hand-off. If the subreport is processed
+                    // again, it receives the same lists.
                     break;
             }
         }
@@ -317,9 +315,8 @@ namespace WindAnalysis.Report.TableSpecialD_F
             }
             catch
             {
-                // On any failure the table is null, and the subreport then gets a null data
-                // source.
-                return null;
+                // Any failure is passed on to the caller.
+                throw;
             }
         }
         #endregion
@@ -379,11 +376,12 @@ namespace WindAnalysis.Report.TableSpecialD_F
                     case 0:
 
                         // Height array index runs bottom to top, and grid rows are listed in
-                        // display order. Grid row _count matches height index upper bound minus
-                        // _count. For example, with 4 bands, grid row 0 goes with height index 3.
+                        // display order. Grid row _count is the row count minus 1 minus the height
+                        // index, as in GetDesignWindForcesForce. For example, with 4 rows, grid row
+                        // 0 goes with height index 3.
                         for (_OrderIterateStart = HeightArray.GetUpperBound(0); _OrderIterateStart >= 0; _OrderIterateStart--)
                         {
-                            _count = HeightArray.GetUpperBound(0) - _OrderIterateStart;
+                            _count = objDataView.Table.Rows.Count - 1 - _OrderIterateStart;
 
                             // Column 2 is shown as the area-like value and column 3 is used as the
                             // pressure coefficient. Empty cells in either count as 1.
@@ -425,9 +423,8 @@ namespace WindAnalysis.Report.TableSpecialD_F
             }
             catch
             {
-                // On failure the list is null. The Page5 arrays may then be unset, and the
-                // parameter step reads index 0 of those arrays.
-                return null;
+                // Any failure is passed on to the caller.
+                throw;
             }
         }
         #endregion
@@ -523,7 +520,7 @@ namespace WindAnalysis.Report.TableSpecialD_F
         }
         /// <summary>
         /// Velocity pressure qz is the product of the constant, Kz, Kzt, Kd, V squared, importance
-        /// factor and the unit conversion factor. Any failure returns 0.
+        /// factor and the unit conversion factor. Any failure is passed on to the caller.
         /// </summary>
         private float Getqz(float Height)
         {
@@ -544,7 +541,7 @@ namespace WindAnalysis.Report.TableSpecialD_F
             }
             catch
             {
-                return _result;
+                throw;
             }
         }
         /// <summary>
@@ -567,7 +564,7 @@ namespace WindAnalysis.Report.TableSpecialD_F
             }
             catch
             {
-                return _result;
+                throw;
             }
         }
 

@@ -74,7 +74,7 @@ namespace WindAnalysis.Report.TableSpecial_D
                 ReportParameter totalArea = new ReportParameter("totalArea", GetAreaSumoff().ToString("N0"));
                 // Index 0 of both arrays is the cumulative value over every band, so it serves as
                 // the base value. These arrays are only set when GetDesignWindForces succeeds,
-                // which means a failure there leaves them null and this line throws.
+                // and a failure there is passed on before this line is reached.
                 ReportParameter baseShear = new ReportParameter("baseShear", Page5_ShearArray[0].ToString("N0"));
                 ReportParameter baseMoment = new ReportParameter("baseMoment", Page5_MomentArray[0].ToString("N0"));
                 ReportParameter equation = new ReportParameter("equation", "= qz.G.Cf");
@@ -103,8 +103,8 @@ namespace WindAnalysis.Report.TableSpecial_D
                                                                                companyName,project,subject,location,file,date,eng,
                                                                                equalTo,catConstant,horizontalDimension,heightToTop,verticalDimension,ratioOfSolidArea,horizontalDimensionReturnCorner,aspectRatio,clearanceRatio,depthRatio,forceLabel,heading,hideK2Label,hideZLh,momentLabel,totalArea,baseShear,baseMoment,equation
                                                                              });
-                // The handler attaches on every call to this method. Because the data lists are
-                // nulled after first use, a repeated handler run would supply null sources.
+                // The handler attaches on every call to this method. The data lists are kept
+                // after first use, so a repeated handler run supplies the same sources.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
             }
             catch (Exception ex) { throw ex; }
@@ -120,10 +120,8 @@ namespace WindAnalysis.Report.TableSpecial_D
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
 
-                        // The lists are released after being handed to the subreport, so they are
-                        // only available for the first processing of page 1.
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
+                        // The lists are kept after being handed to the subreport, so every
+                        // processing of page 1 gets them.
 
                         break;
                     default:
@@ -184,8 +182,8 @@ namespace WindAnalysis.Report.TableSpecial_D
             }
             catch
             {
-                // On any failure the pressure table is null rather than partial.
-                return null;
+                // On any failure the error is passed on rather than a partial table.
+                throw;
             }
 
         }
@@ -220,12 +218,12 @@ namespace WindAnalysis.Report.TableSpecial_D
                 {
                     case 0:
                         // Order 0 walks the height array from its last band to index 0 while
-                        // reading the grid rows from 0 upward (j = upper bound - Index). The
+                        // reading the grid rows upward (j = row count - 1 - Index). The
                         // printed order therefore follows the grid, while the shear and moment
                         // values are still taken by height index.
                         for (Index = heightArray.GetUpperBound(0); Index >= 0; Index--)
                         {
-                            j = heightArray.GetUpperBound(0) - Index;
+                            j = dv.Table.Rows.Count - 1 - Index;
                             // Empty area or force coefficient cells default to 1, the same rule
                             // used in GetDesignWindForcesForce and GetAreaSumoff.
                             _Af = Convert.ToSingle(Convert.ToString(dv.Table.Rows[j][2]) == string.Empty ? 1 : dv.Table.Rows[j][2]);
@@ -246,7 +244,7 @@ namespace WindAnalysis.Report.TableSpecial_D
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -331,7 +329,7 @@ namespace WindAnalysis.Report.TableSpecial_D
                 Result = (Constant * Kz * Kzt * Kd * v2 * ImportanceFactor * UnitConv);
                 return Result;
             }
-            catch { return Result; }
+            catch { throw; }
         }
 
         private float GetP(float Height, float _cf)
@@ -348,7 +346,7 @@ namespace WindAnalysis.Report.TableSpecial_D
             }
             catch
             {
-                return Result;
+                throw;
             }
         }
 

@@ -85,9 +85,10 @@ namespace WindAnalysis.Report.Topogarphy_SubReport
         {
             get
             {
-                // Takes the mean roof height from the AP report object, not the SP one, and never
-                // substitutes 2H for Lh.
-                return WindAnalysis.WAnalysis.GlobalData._GlobalReportAP.MeanRoofHeight / Lh;
+                // Uses the SP building height, with 2H substituted for Lh at the slope cap.
+                if (H_Lh >= 0.5f)
+                    return Convert.ToSingle(WindAnalysis.WAnalysis.GlobalData._GlobalReportSP.BuildingHeight / (H * 2));
+                return Convert.ToSingle(WindAnalysis.WAnalysis.GlobalData._GlobalReportSP.BuildingHeight / Lh);
             }
         }
 

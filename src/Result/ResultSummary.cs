@@ -20,9 +20,8 @@ namespace WindAnalysis.Result
 
         public void GetResult(String reportName, ReportViewer reportViewer)
         {
-            // The prefix keeps growing on every call, so a second call on the same instance looks
-            // up a wrong type name.
-            repDirHelperLocation += reportName + ".";
+            // The prefix is copied per call, so the field stays the same across calls.
+            string reportPrefix = repDirHelperLocation;
 
             try
             {
@@ -38,7 +37,7 @@ namespace WindAnalysis.Result
                         Assembly assembly = Assembly.GetExecutingAssembly();
                         // Get the Type for the class
 
-                        Type ReportClass = assembly.GetType(repDirHelperLocation + Names[i].Trim());
+                        Type ReportClass = assembly.GetType(reportPrefix + Names[i].Trim() + "." + Names[i].Trim());
 
                         if (ReportClass == null)
                         {

@@ -2766,11 +2766,11 @@ namespace WindAnalysis.WAnalysis
                     AP_GM_Intervals_sUserDefindeGridCol3 += dvUserDefinde.Table.Rows[i][2].ToString().Trim() + ",";
                 }
             }
-            // Strips the trailing comma. If no row qualified, the string is empty, Remove(-1)
-            // throws ArgumentOutOfRangeException, and the columns are left empty.
-            AP_GM_Intervals_sUserDefindeGridCol1 = AP_GM_Intervals_sUserDefindeGridCol1.Remove(AP_GM_Intervals_sUserDefindeGridCol1.Length - 1);
-            AP_GM_Intervals_sUserDefindeGridCol2 = AP_GM_Intervals_sUserDefindeGridCol2.Remove(AP_GM_Intervals_sUserDefindeGridCol2.Length - 1);
-            AP_GM_Intervals_sUserDefindeGridCol3 = AP_GM_Intervals_sUserDefindeGridCol3.Remove(AP_GM_Intervals_sUserDefindeGridCol3.Length - 1);
+            // Strips the trailing comma. If no row qualified, the string is empty and the columns
+            // are left empty.
+            AP_GM_Intervals_sUserDefindeGridCol1 = AP_GM_Intervals_sUserDefindeGridCol1.Length > 0 ? AP_GM_Intervals_sUserDefindeGridCol1.Remove(AP_GM_Intervals_sUserDefindeGridCol1.Length - 1) : AP_GM_Intervals_sUserDefindeGridCol1;
+            AP_GM_Intervals_sUserDefindeGridCol2 = AP_GM_Intervals_sUserDefindeGridCol2.Length > 0 ? AP_GM_Intervals_sUserDefindeGridCol2.Remove(AP_GM_Intervals_sUserDefindeGridCol2.Length - 1) : AP_GM_Intervals_sUserDefindeGridCol2;
+            AP_GM_Intervals_sUserDefindeGridCol3 = AP_GM_Intervals_sUserDefindeGridCol3.Length > 0 ? AP_GM_Intervals_sUserDefindeGridCol3.Remove(AP_GM_Intervals_sUserDefindeGridCol3.Length - 1) : AP_GM_Intervals_sUserDefindeGridCol3;
         }
 
         public static void SetGeometryGridValue()
@@ -2788,9 +2788,9 @@ namespace WindAnalysis.WAnalysis
                 }
             }
             // Same trailing-comma strip as the interval grid; an empty or fully deleted grid
-            // throws here.
-            AP_GM_Geometry_sGeometryGridCol1 = AP_GM_Geometry_sGeometryGridCol1.Remove(AP_GM_Geometry_sGeometryGridCol1.Length - 1);
-            AP_GM_Geometry_sGeometryGridCol2 = AP_GM_Geometry_sGeometryGridCol2.Remove(AP_GM_Geometry_sGeometryGridCol2.Length - 1);
+            // leaves the strings empty.
+            AP_GM_Geometry_sGeometryGridCol1 = AP_GM_Geometry_sGeometryGridCol1.Length > 0 ? AP_GM_Geometry_sGeometryGridCol1.Remove(AP_GM_Geometry_sGeometryGridCol1.Length - 1) : AP_GM_Geometry_sGeometryGridCol1;
+            AP_GM_Geometry_sGeometryGridCol2 = AP_GM_Geometry_sGeometryGridCol2.Length > 0 ? AP_GM_Geometry_sGeometryGridCol2.Remove(AP_GM_Geometry_sGeometryGridCol2.Length - 1) : AP_GM_Geometry_sGeometryGridCol2;
         }
 
         /// <summary>
@@ -3178,7 +3178,7 @@ namespace WindAnalysis.WAnalysis
         {
             // A stored index of -1, meaning no list selection, resets both the list and the stored
             // index to the first item.
-            if (iAP_FPC_SelectedIndex > lstAPForcePressure.Items.Count || iAP_FPC_SelectedIndex == -1)
+            if (iAP_FPC_SelectedIndex >= lstAPForcePressure.Items.Count || iAP_FPC_SelectedIndex == -1)
             {
                 lstAPForcePressure.SelectedIndex = 0;
                 iAP_FPC_SelectedIndex = 0;

@@ -12,7 +12,7 @@ namespace WindAnalysis.WAnalysis
         {
             get
             {
-                // Created on first access; every later call returns this same window.
+                // Created on first access; later calls return this same window until it is disposed.
                 if (_instance == null)
                 {
                     _instance = new WindowSingleton();
@@ -34,6 +34,7 @@ namespace WindAnalysis.WAnalysis
             {
                 // Disposal closes the window, which raises its Closing and Closed events.
                 this.Close();
+                if (_instance == this) _instance = null;
                 GC.SuppressFinalize(this);
             }
         }

@@ -398,6 +398,7 @@ namespace WindAnalysis
                     }
                     catch (Exception ex)
                     {
+                        GlobalData.bIsControlLoaded = true;
                         // Only this exact parse-failure message text is reported as a bad file
                         // format. Any other exception, including the same failure with a
                         // differently worded message, goes to the general exception handler.

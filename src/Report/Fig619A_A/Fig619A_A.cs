@@ -108,10 +108,6 @@ namespace WindAnalysis.Report.Fig619A_A
                         // Data source names must equal the dataset names in the subreport layout.
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are released after the first hand-over, so a second processing
-                        // pass would receive null sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                 }    
             }

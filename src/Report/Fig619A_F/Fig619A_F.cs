@@ -169,12 +169,6 @@ namespace WindAnalysis.Report.Fig619A_F
                     case "WindAnalysis.Report.Fig619A_F.Fig619A_F_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-
-                        // The lists are handed over once. Only GetReportData refills them, so a
-                        // later processing event for this path receives nulls.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
-   
                         break;
                 }
                 #endregion

@@ -239,7 +239,7 @@ namespace WindAnalysis.Report.Fig66A_D
                 reportViewer.LocalReport.SetParameters(new ReportParameter[] {
                 rpCompanyName, rpProject, rpSubject, rpLocation, rpFile, rpDate, rpEngineer, rpQi, rpConstant, rpMeanSeaLevel,
                 rpAirDensity,rpCategory,rpImportanceFactor, rpExposureCategory,rpExposureCategoryConstant, rpAlpha,rpZg, rpbasicWindSpeed,
-                rpStructureHeight,rpKh, rpKz, rpKz1,rpKzth, rpTopography, rpKd, rpG, rpHiddenReductionFactorLabel,rpHiddenAogLabel, rpHiddenAogLabel, rpHiddenAogValue,
+                rpStructureHeight,rpKh, rpKz, rpKz1,rpKzth, rpTopography, rpKd, rpG, rpHiddenReductionFactorLabel,rpHiddenAogLabel, rpHiddenAogValue,
                 rpHiddenViLabel, rpHiddenViValue, rpHiddenEqualTo, rpWinwardHl, rpWinwardAngle,
                 rpWindwardCp, rpWindwardCp1, rpLeewardAngle, rpLewwardCp, rpNormalWindAngleOne, rpNormalWindAngleTwo, rpNormalWindAngleThree,
                 rpNormalWindAngleFour,rpQiPlusHeaderValue, rpQiHiddenLabel, rpQiHiddenValue,rpCPHiddenLabel,
@@ -271,14 +271,12 @@ namespace WindAnalysis.Report.Fig66A_D
         {
             try
             {
-                // Each case hands its list over and then drops the field. A later request for the
-                // same path in this render would get a null data source unless GetReportData is
-                // run again.
+                // Each case hands its list over and keeps the field, so a later request for the
+                // same path gets the same data.
                 switch (e.ReportPath)
                 {
                     case "Fig66A_D_Page2":
                         e.DataSources.Add(new ReportDataSource("EnclosureClassification", objEnclosureClassification));
-                        objEnclosureClassification = null;
                         break;
 
                     case "Fig66A_D_Page3":
@@ -286,36 +284,26 @@ namespace WindAnalysis.Report.Fig66A_D
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureTwo", objDesignWindPressureTwo));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureThree", objDesignWindPressureThree));
-                        objWallPressureCoefficient = null;
-                        objDesignWindPressure = null;
-                        objDesignWindPressureTwo = null;
-                        objDesignWindPressureThree = null;
                         break;
 
                     case "Fig66A_D_Page4":
                         e.DataSources.Add(new ReportDataSource("Page4_DesignWindPressure", objPage4_DesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("Page4_DesignWindPressureTwo", objPage4_DesignWindPressureTwo));
-                        objPage4_DesignWindPressure = null;
-                        objPage4_DesignWindPressureTwo = null;
                         break;
 
                     case "Fig66A_D_CombinedNetPressure":
                         e.DataSources.Add(new ReportDataSource("CombinedNetPressure", objCombinedNetPressure));
-                        objCombinedNetPressure = null;
                         break;
                     case "Fig66A_D_Page5":
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objDesignWinwardWall = null;
                         break;
 
                     case "Fig66A_D_Page6":
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
-                        objDesignWindForces = null;
                         break;
 
                     case "Fig66A_D_Page7":
                         e.DataSources.Add(new ReportDataSource("Page7_DesignWindForces", objPage7_DesignWindForces));
-                        objPage7_DesignWindForces = null;
                         break;
                 }
             }

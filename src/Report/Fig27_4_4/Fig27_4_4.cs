@@ -22,8 +22,7 @@ namespace WindAnalysis.Report.Fig27_4_4
         #region Variables
 
         /// <summary>
-        /// Filled in GetReportData and consumed once by the subreport handler, which then sets it
-        /// back to null.
+        /// Filled in GetReportData and handed over by the subreport handler each time it runs.
         /// </summary>
         List<Fig27_4_4_ClearFlow> objClearFlow = null;
 
@@ -307,16 +306,10 @@ namespace WindAnalysis.Report.Fig27_4_4
                     case "WindAnalysis.V9Reports.Fig27_4_4.Fig27_4_4_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // Each pair of lists is handed over once and then released. A later
-                        // request for the same subreport path attaches null data sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                     case "WindAnalysis.V9Reports.Fig27_4_7.Fig27_4_7_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow_27_4_7", objClearFlow_27_4_7));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow_27_4_7", objObstructedFlow_27_4_7));
-                        objClearFlow_27_4_7 = null;
-                        objObstructedFlow_27_4_7 = null;
                         break;
                     default:
                         

@@ -182,7 +182,7 @@ namespace WindAnalysis.Report.Fig67A_G
                 #endregion
                
                 #region Page3 Main reports
-                // These lists are built once and held until the matching subreport asks for them.
+                // These lists are built once and held for every request of the matching subreport.
                 objInternalPressureCoefficient = GetFig67A_G_Page2_InternalPressureCoefficient();
                 objExternalPressureLoadCaseA = Fig67A_G_Page3_ExternalPressureLoadCaseA();
                 objExternalPressureLoadCaseB = Fig67A_G_Page3_ExternalPressureLoadCaseB();
@@ -221,7 +221,7 @@ namespace WindAnalysis.Report.Fig67A_G
                     qi,constant,meanSeaLevel,airDensity,    
                     category,importanceFactor,exposureCategory,exposureCategoryConstant,alpha,zg,
                     basicWindSpeed,structureHeight,kh,kzz,kzz1,kzt,topography,kd,g,
-                    hiddenReductionFactorLabel,hiddenAogLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
+                    hiddenReductionFactorLabel,hiddenAogLabel,hiddenAogValue,hiddenViLabel,hiddenViValue,hiddenEqualTo,
 
                     lh,h,h_lh,k1,x,x_lh,k2Value,z_lh,k3_h,hideZLh,heading,
                     f,hD,d,f_D,hD_D,zoneA,zoneB,zoneC,
@@ -252,17 +252,12 @@ namespace WindAnalysis.Report.Fig67A_G
                     #region Page 2
                     case "Fig67A_G_Page2":
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-                        // Each list is released after it is handed to its subreport. A second
-                        // processing pass of the same subreport would then get a null source.
-                        objInternalPressureCoefficient = null;
                         break;
                     #endregion
                     #region Page 3
                     case "Fig67A_G_Page3":
                         e.DataSources.Add(new ReportDataSource("ExternalPressureLoadCaseA", objExternalPressureLoadCaseA));
                         e.DataSources.Add(new ReportDataSource("ExternalPressureLoadCaseB", objExternalPressureLoadCaseB));
-                        objExternalPressureLoadCaseA = null;
-                        objExternalPressureLoadCaseB = null;
                         break;
                     #endregion
                     #region Page4    
@@ -270,21 +265,16 @@ namespace WindAnalysis.Report.Fig67A_G
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("Page4_WallPressure", objPage4_WallPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objWallPressureCoefficient = null;
-                        objPage4_WallPressure = null;
-                        objDesignWinwardWall = null;
                         break;
                     #endregion
                     #region Page5
                     case "Fig67A_G_Page5":
                         e.DataSources.Add(new ReportDataSource("Page5_DesignWindForces", objPage5_DesignWindForces));
-                        objPage5_DesignWindForces = null;
                         break;
                     #endregion
                     #region Page6
                     case "Fig67A_G_Page6":
                         e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-                        objPage6_DesignWindForces = null;
                         break;
                     #endregion
                     default:
@@ -820,9 +810,9 @@ namespace WindAnalysis.Report.Fig67A_G
                 // The cap of 2 is the last row of the Zone C table.
                 int curMatchIndex1 = curMatchIndex == 2 ? 2 : curMatchIndex + 1;
                 int curMatchIndexR = (GlobalData._GlobalReport.GetMatchIndexForRow(f_dFactor, _arrDomedRoofsZoneC, 1, 2));
-                // Column 4 here is past the three columns of the Zone C table. Which cell
-                // GetIndexValue reads for it depends on that helper.
-                int curMatchIndex1R = f_dFactor >= 0.5 ? 4 : curMatchIndexR + 1;
+                // Column 2 is the last f/D column of the three-column Zone C table, used when f/D
+                // is at its 0.5 cap.
+                int curMatchIndex1R = f_dFactor >= 0.5 ? 2 : curMatchIndexR + 1;
                 float FactorValue = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, curMatchIndex, curMatchIndexR, 2, 2);
                 float FactorValue1 = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, curMatchIndex, curMatchIndex1R, 2, 2);
                 float curFactorValueR = GlobalData._GlobalReport.GetIndexValue(_arrDomedRoofsZoneC, 1, curMatchIndexR, 1, 2);

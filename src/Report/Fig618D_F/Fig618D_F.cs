@@ -15,8 +15,8 @@ namespace WindAnalysis.Report.Fig618D_F
     internal class Fig618D_F : IReport
     {
         /// <summary>
-        /// Filled by GetReportData and handed over once in LocalReport_SubreportProcessing, which
-        /// then clears them.
+        /// Filled by GetReportData and handed over in LocalReport_SubreportProcessing each time it
+        /// runs.
         /// </summary>
         List<Fig618D_F_ClearFlow> objClearFlow;
         List<Fig618D_F_ObstructedFlow> objObstructedFlow;
@@ -170,10 +170,6 @@ namespace WindAnalysis.Report.Fig618D_F
                         ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new
                         ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are released after the first handoff, so a second processing
-                        // of Page2 in the same render gets null data sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                 }
             }

@@ -16,7 +16,7 @@ namespace WindAnalysis.Report.Fig621_F
 
         /// <summary>
         /// Filled by GetDesignWindPressure and GetDesignWindForces in GetReportData, then handed to
-        /// the Fig621_F_Page1 subreport and released there.
+        /// the Fig621_F_Page1 subreport each time it is processed.
         /// </summary>
         List<Fig621_F_DesignWindPressure> objDesignWindPressure;
         List<Fig621_F_DesignWindForces> objDesignWindForces;
@@ -203,11 +203,6 @@ namespace WindAnalysis.Report.Fig621_F
                     case "Fig621_F_Page1":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
-
-                        // The lists are released once they have been given to the viewer. Only the
-                        // first Fig621_F_Page1 request gets the filled lists.
-                        objDesignWindPressure = null;
-                        objDesignWindForces = null;
                         break;
                     default:
                         break;
@@ -327,14 +322,14 @@ namespace WindAnalysis.Report.Fig621_F
                 switch (OrderIndex)
                 {
                     // The list is written from the last interval row down to the first. Grid row
-                    // index1 mirrors index, so the coefficient row lines up with
-                    // GetDesignWindForcesForce for OrderIndex 0. For example, with 4 intervals,
+                    // index1 mirrors index from the last grid row, so the coefficient row lines up
+                    // with GetDesignWindForcesForce for OrderIndex 0. For example, with 4 grid rows,
                     // index 3 reads grid row 0.
                     case 0:
 
                         for (index = fHeightArray.GetUpperBound(0); index >= 0; index--)
                         {
-                            index1 = fHeightArray.GetUpperBound(0) - index;
+                            index1 = grdView.Table.Rows.Count - 1 - index;
 
                             // A blank coefficient cell is taken as 1, the same as in
                             // GetDesignWindForcesForce.

@@ -193,7 +193,7 @@ namespace WindAnalysis.Report.Fig27_4_6
                                                                                  _X, _X_Lh, _K2Value, _K2Label, _Z_Lh, _K3_H, _CompanyName, _Project, _Subject, _Location, _File, _Date, _Eng, 
                                                                                  _EqualTo, _RoofAngle, _CatConstant, _Heading, _HideK2Label, _ZlhLabel, _Equation, _G1, _Hl, _Note5Label, _Zmin1,
                                                                                  _E1, _Length1, _Constant2, _Z1, _Lz11, _Lz21, _Q1, _GustFactorEquation, _BNeg, _AlphaNeg, _BCarrot,
-                                                                                 _AlphaCarrot, _Vz, _NO, _Rn, _Nh, _Nb, _Nb, _NO, _Rn, _Nh, _Nb, _Nl, _Rh, _Rb, _RL, _R, _Gq, _Gv, _Gr, _NaturalFrequency,
+                                                                                 _AlphaCarrot, _Vz, _NO, _Rn, _Nh, _Nb, _Nl, _Rh, _Rb, _RL, _R, _Gq, _Gv, _Gr, _NaturalFrequency,
                                                                                  _DampingRatio, _Width1, _Depth1});
                         break;
 
@@ -244,16 +244,10 @@ namespace WindAnalysis.Report.Fig27_4_6
                     case "WindAnalysis.V9Reports.Fig27_4_6.Fig27_4_6_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are released after being handed over once. If the same
-                        // subreport is processed again, it receives null lists.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                     case "WindAnalysis.V9Reports.Fig27_4_7.Fig27_4_7_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow_27_4_7", objClearFlow_27_4_7));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow_27_4_7", objObstructedFlow_27_4_7));
-                        objClearFlow_27_4_7 = null;
-                        objObstructedFlow_27_4_7 = null;
                         break;
                 }
             }catch(Exception ex)

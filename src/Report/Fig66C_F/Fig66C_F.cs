@@ -412,7 +412,6 @@ namespace WindAnalysis.Report.Fig66C_F
                 reportParaKd,
                 reportParaHiddenReductionFactorLabel,
                 reportParaHiddenAogLabel,
-                reportParaHiddenAogLabel,
                 reportParaHiddenAogValue,
                 reportParaHiddenViLabel,
                 reportParaHiddenViValue,
@@ -484,8 +483,8 @@ namespace WindAnalysis.Report.Fig66C_F
                 #region sub report
                 reportViewer.LocalReport.DataSources.Clear();
                 // The sub-pages ask for their data through this handler after Refresh. Each list
-                // is released after it is handed over, so a second request for the same page would
-                // get null.
+                // is kept after it is handed over, so a second request for the same page gets the
+                // same data.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
                 reportViewer.Visible = true;
                 reportViewer.LocalReport.Refresh();
@@ -511,37 +510,26 @@ namespace WindAnalysis.Report.Fig66C_F
                     case "Fig66C_F_Page2":
 
                         e.DataSources.Add(new ReportDataSource("EnclosureClassification", objEnclosureClassification));
-                        objEnclosureClassification = null;
                         break;
                     case "Fig66C_F_Page4":
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureTwo", objDesignWindPressureTwo));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureThree", objDesignWindPressureThree));
-                        objWallPressureCoefficient = null;
-                        objDesignWindPressure = null;
-                        objDesignWindPressureTwo = null;
-                        objDesignWindPressureThree = null;
                         break;
                     case "Fig66C_F_Page5":
                         e.DataSources.Add(new ReportDataSource("Page5_DesignWindPressure", objPage5_DesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("Page5_DesignWindPressureTwo", objPage5_DesignWindPressureTwo));
                         e.DataSources.Add(new ReportDataSource("CombinedNetPressure", objCombinedNetPressure));
-                        objPage5_DesignWindPressure = null;
-                        objPage5_DesignWindPressureTwo = null;
-                        objCombinedNetPressure = null;
                         break;
                     case "Fig66C_F_Page6":
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objDesignWinwardWall = null;
                         break;
                     case "Fig66C_F_Page7":
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", objDesignWindForces));
-                        objDesignWindForces = null;
                         break;
                     case "Fig66C_F_Page8":
                         e.DataSources.Add(new ReportDataSource("Page8_DesignWindForces", objPage8_DesignWindForces));
-                        objPage8_DesignWindForces = null;
                         break;
                     default:
                         break;

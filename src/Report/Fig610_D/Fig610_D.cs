@@ -145,14 +145,9 @@ namespace WindAnalysis.Report.Fig610_D
                     case "Fig610_D_Page1":
                         e.DataSources.Add(new ReportDataSource("Fig610_D_Report12", objFig610_DEncClassBuildRoofAng));
                         e.DataSources.Add(new ReportDataSource("Fig610_D_BuildingSurface", objFig610_DBuildSurface));
-                        // Each list is released after it is handed over. Processing the same
-                        // subreport a second time finds null.
-                        objFig610_DEncClassBuildRoofAng = null;
-                        objFig610_DBuildSurface=null;
                         break;
                     case "Fig610_D_Parapet":
                         e.DataSources.Add(new ReportDataSource("Parapet", objFig610_D_Parapet));
-                        objFig610_D_Parapet = null;
                         break;
                 }
             }

@@ -128,10 +128,6 @@ namespace WindAnalysis.Report.Fig618A_F
                         // definition.
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are released after the first use, so a second processing of
-                        // this subreport in the same run passes null data sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                 }
             }

@@ -145,20 +145,13 @@ namespace WindAnalysis.Report.Fig28_4_1
                     case "Fig28_4_1_Page1":
                         e.DataSources.Add(new ReportDataSource("Fig28_4_1_Report12", objFig28_4_1EncClassBuildRoofAng_A));
                         e.DataSources.Add(new ReportDataSource("Fig28_4_1_BuildingSurface", objFig28_4_1BuildSurface_A));
-                        // Each list is handed over once and then released. A second processing of
-                        // the same subreport path would receive a null data source.
-                        objFig28_4_1EncClassBuildRoofAng_A = null;
-                        objFig28_4_1BuildSurface_A = null;
                         break;
                     case "Fig28_4_1_Page2":
                         e.DataSources.Add(new ReportDataSource("Fig28_4_1_Report12", objFig28_4_1EncClassBuildRoofAng_B));
                         e.DataSources.Add(new ReportDataSource("Fig28_4_1_BuildingSurface", objFig28_4_1BuildSurface_B));
-                        objFig28_4_1EncClassBuildRoofAng_B = null;
-                        objFig28_4_1BuildSurface_B = null;
                         break;
                     case "Fig28_4_1_Parapet":
                         e.DataSources.Add(new ReportDataSource("Parapet", objFig28_4_1_Parapet));
-                        objFig28_4_1_Parapet = null;
                         break;
                 }
             }

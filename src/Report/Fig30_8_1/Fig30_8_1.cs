@@ -165,9 +165,6 @@ namespace WindAnalysis.Report.Fig30_8_1
                         this.GustFactor = 0.85f;
                         ReportParameter objReportParameterG = new ReportParameter("G", this.GustFactor.ToString());
                         reportViewer.LocalReport.ReportEmbeddedResource = "WindAnalysis.V9Reports.Fig30_8_1.Fig30_8_1_SimpleG.rdlc";
-                        // The parameter "equation" appears twice in this array; the last value
-                        // given for a name is the one that stands. The order of the array does not
-                        // matter, because parameters are matched by name.
                         reportViewer.LocalReport.SetParameters(new ReportParameter[] { objReportParameterExpCategory, objReportParameterAlpha, objReportParameterZg, objReportParameterBasicWindSpeed,
                                                                                objReportParameterCategory, objReportMeanRoofHeight, objReportParameterWidth, objReportParameterAirDensity,
                                                                                objReportParameterConstant, objReportParameterKh, objReportParameterKd, objReportParameterMeanSeaLevel, 
@@ -178,7 +175,7 @@ namespace WindAnalysis.Report.Fig30_8_1
                                                                                objReportParameterFile, objReportParameterDate, objReportParameterEng, objReportParameterEqualTo,
                                                                                objReportParameterRoofAngle, objReportParameterCatConstant, objReportParameterDimension, objReportParameterZone1,
                                                                                objReportParameterZone2, objReportParameterZone3, objReportParameterK3Heading, objReportParameterHideK2Label,
-                                                                               objReportParameterLzhLabel, objReportParameterQhGCn, objReportParameterQhGCn, objReportParameterG});
+                                                                               objReportParameterLzhLabel, objReportParameterQhGCn, objReportParameterG});
                         break;
 
                     case 1:
@@ -212,7 +209,7 @@ namespace WindAnalysis.Report.Fig30_8_1
                                                                                objReportParameterFile, objReportParameterDate, objReportParameterEng, objReportParameterEqualTo,
                                                                                objReportParameterRoofAngle, objReportParameterCatConstant, objReportParameterDimension, objReportParameterZone1,
                                                                                objReportParameterZone2, objReportParameterZone3, objReportParameterK3Heading, objReportParameterHideK2Label,
-                                                                               objReportParameterLzhLabel, objReportParameterQhGCn, objReportParameterQhGCn, objReportParameterRationalG,
+                                                                               objReportParameterLzhLabel, objReportParameterQhGCn, objReportParameterRationalG,
                                                                                objReportParameterZmin, objReportParameterE, objReportParameterL, objReportParameterC, objReportParameterZ,
                                                                                objReportParameterLz1, objReportParameterLz2, objReportParameterQ, objReportMeanDepth});
                         break;
@@ -263,7 +260,7 @@ namespace WindAnalysis.Report.Fig30_8_1
                                                                                objReportParameterFile, objReportParameterDate, objReportParameterEng, objReportParameterEqualTo,
                                                                                objReportParameterRoofAngle, objReportParameterCatConstant, objReportParameterDimension, objReportParameterZone1,
                                                                                objReportParameterZone2, objReportParameterZone3, objReportParameterK3Heading, objReportParameterHideK2Label,
-                                                                               objReportParameterLzhLabel, objReportParameterQhGCn, objReportParameterQhGCn, objReportParameterGustFactor_F,
+                                                                               objReportParameterLzhLabel, objReportParameterQhGCn, objReportParameterGustFactor_F,
                                                                                objReportParameterZmin_F, objReportParameterE_F, objReportParameter_l_F, objReportParameterC_F, objReportParameterZ_F,
                                                                                objReportParameterLz1_F, objReportParameterLz2_F, objReportParameterQ_F, objReportParameterGustFactorEq,
                                                                                objReportParameterBNeg, objReportParameterAlphaNeg, objReportParameterBCarrot, objReportParameterAlphaCarrot,
@@ -290,7 +287,7 @@ namespace WindAnalysis.Report.Fig30_8_1
                 objJobInfo = null;
 
                 // This subscribes again on every call. Calling GetReportData twice on the same
-                // viewer adds a second handler, and that handler finds the lists already nulled.
+                // viewer adds a second handler.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
             }
             catch (Exception ex)
@@ -309,15 +306,11 @@ namespace WindAnalysis.Report.Fig30_8_1
             {
                 switch (e.ReportPath)
                 {
-                    // The row fields are cleared after they are attached. A second processing of
-                    // Page1 by the same handler would therefore get null sources, so the data is
-                    // valid for one render only.
+                    // The row fields are kept after they are attached, so every processing of Page1
+                    // gets the same data.
                     case "WindAnalysis.V9Reports.Fig30_8_1.Fig30_8_1_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                 }
             }

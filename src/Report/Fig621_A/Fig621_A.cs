@@ -126,11 +126,6 @@ namespace WindAnalysis.Report.Fig621_A
                     case "Fig621_A_Page1":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", this.objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWindForces", this.objDesignWindForces));
-
-                        // The lists are released once they are bound, so a second Page1 subreport
-                        // event would bind null sources.
-                        this.objDesignWindPressure = null;
-                        this.objDesignWindForces = null;
                         break;
                 }
             }
@@ -222,7 +217,7 @@ namespace WindAnalysis.Report.Fig621_A
                             // Mirrors the row mapping in GetDesignWindForcesForce, so the diameter
                             // comes from the grid row that matches height index i while the list
                             // is built from the top band down.
-                            Row = investigationLevels.GetUpperBound(0) - i;
+                            Row = dataView.Table.Rows.Count - 1 - i;
                             Diameter = Convert.ToSingle(Convert.ToString(dataView.Table.Rows[Row][2]) == string.Empty ? 1 : dataView.Table.Rows[Row][2]);
                             DesignWindForcesList.Add(new Fig621_A_DesignWindForces((investigationLevels[i, 0].ToString("N2") + "  -  " + investigationLevels[i, 1].ToString("N2")), Area[i].ToString("N2"), GetP(investigationLevels[i, 1], Diameter).ToString("N2"),
                                 GetDesignWindForcesForce(i, investigationLevels[i, 1]).ToString("N0"), Page5_ShearArray[i].ToString("N0"), Page5_MomentArray[i].ToString("N0")));

@@ -388,11 +388,6 @@ namespace WindAnalysis.Report.Fig27_4_5
                                                                                 rn,
                                                                                 nh,
                                                                                 nb,
-                                                                                nb,
-                                                                                n1,
-                                                                                rn,
-                                                                                nh,
-                                                                                nb,
                                                                                 nl,
                                                                                 rh,
                                                                                 rb,
@@ -447,18 +442,10 @@ namespace WindAnalysis.Report.Fig27_4_5
                     case "WindAnalysis.V9Reports.Fig27_4_5.Fig27_4_5_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-
-                        // Each list is released once it has been bound. A later request for the
-                        // same subreport path gets null unless GetReportData runs again.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
-
                         break;
                     case "WindAnalysis.V9Reports.Fig27_4_7.Fig27_4_7_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow_27_4_7", objClearFlow_27_4_7));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow_27_4_7", objObstructedFlow_27_4_7));
-                        objClearFlow_27_4_7 = null;
-                        objObstructedFlow_27_4_7 = null;
                         break;
                 }
             }

@@ -243,7 +243,6 @@ namespace WindAnalysis.Report.Fig68C_F
                        page3_Kd,
                        page3_HiddenReductionFactorLabel,
                        page3_HiddenAogLabel,
-                       page3_HiddenAogLabel,
                        page3_HiddenAogValue,
                        page3_HiddenViLabel,
                        page3_HiddenViValue,
@@ -328,10 +327,6 @@ namespace WindAnalysis.Report.Fig68C_F
                 if (e.ReportPath == "Fig68C_F_Page2")
                 {
                     e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-
-                    // Each list is released after its subreport consumes it. If the same subreport
-                    // is processed again, it receives a null data source.
-                    objInternalPressureCoefficient = null;
                 }
 
                 #endregion
@@ -348,12 +343,6 @@ namespace WindAnalysis.Report.Fig68C_F
 
                     //DesignWindPressureOverhang
                     e.DataSources.Add(new ReportDataSource("DesignWindPressureOverhang", objDesignWindPressureOverhang));
-
-                    objDesignWindPressure = null;
-
-                    objRoofPressureCoefficients = null;
-
-                    objDesignWindPressureOverhang = null;
                 }
                 #endregion
 
@@ -369,12 +358,6 @@ namespace WindAnalysis.Report.Fig68C_F
 
                     //DesignWindWall
                     e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-
-                    objWallPressureCoefficient = null;
-
-                    objPage5_WallPressure = null;
-
-                    objDesignWinwardWall = null;
                 }
                 #endregion
 
@@ -384,8 +367,6 @@ namespace WindAnalysis.Report.Fig68C_F
                 {
                     //Page6_DesignWindForces
                     e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-
-                    objPage6_DesignWindForces = null;
                 }
                 #endregion
 
@@ -396,8 +377,6 @@ namespace WindAnalysis.Report.Fig68C_F
 
                     //Page7_DesignWindForces
                     e.DataSources.Add(new ReportDataSource("Page7_DesignWindForces", objPage7_DesignWindForces));
-
-                    objPage7_DesignWindForces = null;
                 }
                 #endregion
             }

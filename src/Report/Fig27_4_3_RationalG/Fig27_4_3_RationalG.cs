@@ -229,7 +229,6 @@ namespace WindAnalysis.Report.Fig27_4_3_RationalG
                     p___kd,
                     p___hiddenReductionFactorLabel,
                     p___hiddenAogLabel,
-                    p___hiddenAogLabel,
                     p___hiddenAogValue,
                     p___hiddenViLabel,
                     p___hiddenViValue,
@@ -283,7 +282,7 @@ namespace WindAnalysis.Report.Fig27_4_3_RationalG
                 reportViewer.LocalReport.DataSources.Clear();
 
                 // The handler is added on every call. Repeated calls on the same viewer stack
-                // handlers, and later runs then find the lists already nulled.
+                // handlers.
                 reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
                 reportViewer.Visible = true;
                 reportViewer.LocalReport.Refresh();
@@ -296,8 +295,8 @@ namespace WindAnalysis.Report.Fig27_4_3_RationalG
         }
 
         /// <summary>
-        /// Supplies each subreport's data sources by report path. Every list is cleared after
-        /// binding, so each subreport can be served only once per GetReportData call.
+        /// Supplies each subreport's data sources by report path. Every list is kept after
+        /// binding, so a subreport processed again gets the same data.
         /// </summary>
         void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {
@@ -307,33 +306,23 @@ namespace WindAnalysis.Report.Fig27_4_3_RationalG
                 {
                     case "Fig27_4_3_RationalG_Page2":
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient", objInternalPressureCoefficient));
-                        objInternalPressureCoefficient = null;
                         break;
                     case "Fig27_4_3_RationalG_Page4":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("RoofPressureCoefficients", objRoofPressureCoefficients));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureOverhang", objDesignWindPressureOverhang));
                         e.DataSources.Add(new ReportDataSource("PerpendicularOverhang", objPerpendicularOverhang));
-                        objDesignWindPressure = null;
-                        objRoofPressureCoefficients = null;
-                        objDesignWindPressureOverhang = null;
-                        objPerpendicularOverhang = null;
                         break;
                     case "Fig27_4_3_RationalG_Page5":
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("Page5_WallPressure", objPage5_WallPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objWallPressureCoefficient = null;
-                        objPage5_WallPressure = null;
-                        objDesignWinwardWall = null;
                         break;
                     case "Fig27_4_3_RationalG_Page6":
                         e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-                        objPage6_DesignWindForces = null;
                         break;
                     case "Fig27_4_3_RationalG_Page7":
                         e.DataSources.Add(new ReportDataSource("Page7_DesignWindForces", objPage7_DesignWindForces));
-                        objPage7_DesignWindForces = null;
                         break;
                 }
             }

@@ -121,11 +121,6 @@ namespace WindAnalysis.Report.Fig618D_A
                         // dataset names in the Page1 sub-report definition.
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-                        // The lists are handed over once and then cleared. If the sub-report is
-                        // processed again without another GetReportData call, it gets null data
-                        // sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                     default:
                         break;

@@ -425,7 +425,7 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
                 {  
                     _companyName, _project, _subject, _location,_file, _date,_eng,
                     _constant,_meanSeaLevel, _airDensity,_category,_exposureCategory,_exposureCategoryConstant,_alpha,_zg,_basicWindSpeed,
-                    _structureHeight,_width,_depth,_kh,_kzz,_kzz1,_kzth,_topography,_kd,_hiddenReductionFactorLabel,_hiddenAogLabel,_hiddenAogLabel,
+                    _structureHeight,_width,_depth,_kh,_kzz,_kzz1,_kzth,_topography,_kd,_hiddenReductionFactorLabel,_hiddenAogLabel,
                     _hiddenAogValue,_hiddenViLabel,_hiddenViValue,_hiddenEqualTo,
                     _lh,_h,_h_lh,_k1,_x,_x_lh,_k2Value,_k3h,_hideZLh,_heading,
                     _zmin,_e,_t,_c,_z,_lz1,_lz2,_q,_gq,_gv,_g,
@@ -456,8 +456,8 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
         }
 
         /// <summary>
-        /// Binds each subreport's prepared list by its report path. Each list field is cleared
-        /// after it is bound, so a list is handed out once for each GetReportData call.
+        /// Binds each subreport's prepared list by its report path. Each list field is kept
+        /// after it is bound, so a subreport processed again gets the same list.
         /// </summary>
         private void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {
@@ -468,7 +468,6 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
                 {
                     e.DataSources.Add(new ReportDataSource("EnclosureClassification",
                        objEnclosureClassification));
-                    objEnclosureClassification = null;
                 }
                 #endregion
 
@@ -486,10 +485,6 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
 
                     e.DataSources.Add(new ReportDataSource("DesignWindPressureThree",
                        objDesignWindPressureThree));
-                    objWallPressureCoefficient = null;
-                    objDesignWindPressure = null;
-                    objDesignWindPressureTwo = null;
-                    objDesignWindPressureThree = null;
                 }
                 #endregion
 
@@ -504,10 +499,6 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
 
                     e.DataSources.Add(new ReportDataSource("ParapetPressure",
                       objParapetPressure));
-
-                    objPage5_DesignWindPressure = null;
-                    objPage5_DesignWindPressureTwo = null;
-                    objParapetPressure = null;
                 }
                 #endregion
 
@@ -516,7 +507,6 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
                 {
                     e.DataSources.Add(new ReportDataSource("DesignWinwardWall",
                        objDesignWinwardWall));
-                    objDesignWinwardWall = null;
                 }
                 #endregion
 
@@ -525,7 +515,6 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
                 {
                     e.DataSources.Add(new ReportDataSource("DesignWindForces",
                       objDesignWindForces));
-                    objDesignWindForces = null;
                 }
                 #endregion
 
@@ -535,7 +524,6 @@ namespace WindAnalysis.Report.Fig27_4_1_RationalG
                 {
                     e.DataSources.Add(new ReportDataSource("Page8_DesignWindForces",
                       objPage8_DesignWindForces));
-                    objPage8_DesignWindForces = null;
                 }
                 #endregion
             }

@@ -245,11 +245,6 @@ namespace WindAnalysis.Report.Fig618C_F
                     case "WindAnalysis.Report.Fig618C_F.Fig618C_F_Page2":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-
-                        // The fields are cleared after use, so a second render of the same
-                        // subreport would receive null data sources.
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;
                 }
                 #endregion

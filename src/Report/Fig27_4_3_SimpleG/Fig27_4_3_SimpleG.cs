@@ -462,40 +462,30 @@ namespace WindAnalysis.Report.Fig27_4_3_SimpleG
         {
             try
             {
-                // Each list is handed to its subreport once and then released. A second processing
-                // pass for the same subreport would receive a null source.
+                // Each list is handed to its subreport and kept, so a second processing pass for the
+                // same subreport gets the same data.
                 switch (e.ReportPath)
                 {
                     case "Fig27_4_3_SimpleG_Page2":
                         e.DataSources.Add(new ReportDataSource("InternalPressureCoefficient",
                             objInternalPressureCoefficient));
-                        objInternalPressureCoefficient = null;
                         break;
                     case "Fig27_4_3_SimpleG_Page3":
                         e.DataSources.Add(new ReportDataSource("DesignWindPressure", objDesignWindPressure));
                         e.DataSources.Add(new ReportDataSource("RoofPressureCoefficients", objRoofPressureCoefficients));
                         e.DataSources.Add(new ReportDataSource("DesignWindPressureOverhang", objDesignWindPressureOverhang));
                         e.DataSources.Add(new ReportDataSource("PerpendicularOverhang", objPerpendicularOverhang));
-                        objDesignWindPressure = null;
-                        objRoofPressureCoefficients = null;
-                        objDesignWindPressureOverhang = null;
-                        objPerpendicularOverhang = null;
                         break;
                     case "Fig27_4_3_SimpleG_Page4":
                         e.DataSources.Add(new ReportDataSource("WallPressureCoefficient", objWallPressureCoefficient));
                         e.DataSources.Add(new ReportDataSource("Page4_WallPressure", objPage4_WallPressure));
                         e.DataSources.Add(new ReportDataSource("DesignWinwardWall", objDesignWinwardWall));
-                        objWallPressureCoefficient = null;
-                        objPage4_WallPressure = null;
-                        objDesignWinwardWall = null;
                         break;
                     case "Fig27_4_3_SimpleG_Page5":
                         e.DataSources.Add(new ReportDataSource("Page5_DesignWindForces", objPage5_DesignWindForces));
-                        objPage5_DesignWindForces = null;
                         break;
                     case "Fig27_4_3_SimpleG_Page6":
                         e.DataSources.Add(new ReportDataSource("Page6_DesignWindForces", objPage6_DesignWindForces));
-                        objPage6_DesignWindForces = null;
                         break;
                     default:
                         break;

@@ -128,14 +128,10 @@ namespace WindAnalysis.Report.Fig619B_A
             {
                 switch (e.ReportPath)
                 {
-                    // The lists are handed over once and then released, so a second processing of
-                    // this subreport in the same run would get null data sources.
+                    // The lists are handed over each time this subreport is processed.
                     case "WindAnalysis.Report.Fig619B_A.Fig619B_A_Page1":
                         e.DataSources.Add(new ReportDataSource("ClearFlow", objClearFlow));
                         e.DataSources.Add(new ReportDataSource("ObstructedFlow", objObstructedFlow));
-
-                        objClearFlow = null;
-                        objObstructedFlow = null;
                         break;                   
                 }
             }

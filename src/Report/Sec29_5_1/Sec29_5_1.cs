@@ -169,13 +169,12 @@ namespace WindAnalysis.Report.Sec29_5_1
                 //REPORT//
                 reportViewer.LocalReport.ReportEmbeddedResource = "WindAnalysis.V9Reports.Sec29_5_1.Sec29_5_1.rdlc";
                 JI = null;
-                // kzt appears twice in this array; the report receives the same value each time.
                 reportViewer.LocalReport.SetParameters(new ReportParameter[] { meanRoofHeight, basicWindSpeed, category, kzt,
                     expCategory, catConstant, unitLabel, 
                     companyName,project,subject,location,
                     file,date,eng, equalTo, 
                     topography, ForceHorizontal, ForceVertical,
-                    kzt,airDensity,constant, meanSeaLevel,
+                    airDensity,constant, meanSeaLevel,
                     lh,h,h_lh,k1,x,x_lh,k2Value,
                     k2Label,z_lh,k3_h,heading,hideK2Label,
                     hideZLh, forceLabel, alpha, zg, kh,kd,FhEqn,FvEqn,qh1,width,depth});

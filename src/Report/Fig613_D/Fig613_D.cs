@@ -555,14 +555,14 @@ namespace WindAnalysis.Report.Fig613_D
             var _incDesign = Convert.ToInt32(GlobalData.F613_chkIncludeDesign.IsChecked);
 
             // The parapet height above the roof is the parapet elevation minus the building
-            // height. The height is parsed as a float and then rounded to an int, so 24.6 becomes
-            // 25. The elevation must parse as an integer.
-            var _parapetElevation = Convert.ToInt32(GlobalData.F613_txtParapetElevation.Text) - Convert.ToInt32(Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text));
+            // height, both parsed as floats, keeping any fractional part. For example, elevation
+            // 30 with height 24.6 gives 5.4.
+            var _parapetElevation = Convert.ToSingle(GlobalData.F613_txtParapetElevation.Text) - Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text);
 
             // The computed height is used only when design is included, the height is at least 3
             // and RoofAngle is 7 or less. Otherwise it falls back to 2. For example, elevation 30
             // with height 25 gives 5 when all conditions hold.
-            ParapetHeight = (_incDesign == 1 && _parapetElevation >= 3 && RoofAngle <= 7) ? _parapetElevation : 2;
+            ParapetHeight = (_incDesign == 1 && _parapetElevation >= 3 && RoofAngle <= 7) ? (int)_parapetElevation : 2;
 
             Page3_B18 = RoofAngle <= 10 ? "Values of GCp for walls (zone 4 & 5) were reduced by 10%" : "";
             

@@ -725,16 +725,16 @@ namespace WindAnalysis.Report.Fig615_D
             ParapetGCpiPlus = GlobalData._GlobalReportAP.GetParapetGCpiPlus(EnclosureClassificationSelectedIndex);
             ParapetGCpiMinus = GlobalData._GlobalReportAP.GetParapetGCpiMinus(EnclosureClassificationSelectedIndex);
             int IncludeDesign;
-            int BS_height;
+            float BS_height;
             IncludeDesign = Convert.ToInt32(GlobalData.F615_chkIncludeDesign.IsChecked);
-            // Convert.ToInt32 on the text throws on a decimal entry such as "35.5". The building
-            // height is parsed as a float first and rounded, so a decimal is accepted there.
-            BS_height = Convert.ToInt32(GlobalData.F615_txtParapetElevation.Text) - Convert.ToInt32(Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text));
+            // The elevation and the building height are both parsed as floats, so a decimal
+            // entry such as "35.5" is accepted and any fractional part is kept.
+            BS_height = Convert.ToSingle(GlobalData.F615_txtParapetElevation.Text) - Convert.ToSingle(GlobalData.AP_BS_txtHeight.Text);
             // The parapet height is the elevation above the building height, in whole units. It is
             // used only when the design option is checked, the difference is at least 3 and the
             // roof angle is 7 or less. Otherwise it falls back to 2. For example, elevations of 35
             // and 30 give 5.
-            ParapetHeight = IncludeDesign == 1 && BS_height >= 3 && RoofAngle <= 7.0F ? BS_height : 2;
+            ParapetHeight = IncludeDesign == 1 && BS_height >= 3 && RoofAngle <= 7.0F ? (int)BS_height : 2;
 
             // This note must stay in step with the 10-degree test in E12_local and F12_local, so
             // that the printed text matches the reduction actually applied.

@@ -130,12 +130,12 @@ namespace WindAnalysis.GUI
 
                 // Both bounds are inclusive: 0.2 and 0.5 are accepted, and 0.19 or 0.51 are
                 // rejected.
-                if (dbFByD > 0.5 || dbFByD < 0.2)
+                if (!(dbFByD >= 0.2 && dbFByD <= 0.5))
                 {
                     Fig616_txtF.Focus();
                     throw new RangeErrorCustomException("f / D must be between 0.200 and 0.500");
                 }
-                if (dbHdByD > 0.5 || dbHdByD < 0.2)
+                if (!(dbHdByD >= 0.2 && dbHdByD <= 0.5))
                 {
                     Fig616_txtHd.Focus();
                     throw new RangeErrorCustomException("hD / D must be between 0.000 and 0.500");

@@ -1142,7 +1142,7 @@ namespace WindAnalysis.Report.Fig30_5_1
         /// <param name="_colIndex2">Output Reference value for Column Index</param>
         private static void SetColIndex_Col13(ref float _windSpeed1, ref float _windSpeed2, ref int _colIndex1, ref int _colIndex2)
         {
-            if (_windSpeed1 >= 110 && _windSpeed1 < 115)
+            if (_windSpeed1 < 115)
             {
                 _colIndex1 = 1;
                 _windSpeed1 = 110;
@@ -1212,7 +1212,7 @@ namespace WindAnalysis.Report.Fig30_5_1
         /// <param name="_colIndex2">Output Reference value for Column Index</param>
         private static void SetColIndex_Col8(ref float _windSpeed1, ref float _windSpeed2, ref int _colIndex1, ref int _colIndex2)
         {
-            if (_windSpeed1 >= 110 && _windSpeed1 < 115)
+            if (_windSpeed1 < 115)
             {
                 _colIndex1 = 1;
                 _windSpeed1 = 110;

@@ -127,8 +127,8 @@ namespace WindAnalysis.Report.TableSpecialB_D
             // of the force-table build above. The build must run before these parameters are made,
             // or they show their starting values "0".
             ReportParameter objTotalArea = new ReportParameter("totalArea", AreaSum.ToString("N0") + " (sq. ft.)");
-            ReportParameter objbaseShear = new ReportParameter("baseShear", this.baseShear + " (lbs)");
-            ReportParameter objbaseMoment = new ReportParameter("baseMoment", this.baseMoment + " (lb-ft)");
+            ReportParameter objbaseShear = new ReportParameter("baseShear", this.baseShear + " " + objTableSpecialB_D_Report_Parameters.ForceLabel);
+            ReportParameter objbaseMoment = new ReportParameter("baseMoment", this.baseMoment + " " + objTableSpecialB_D_Report_Parameters.MomentLabel);
 
 
             objTableSpecialB_D_Report_Parameters = null;

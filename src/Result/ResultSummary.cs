@@ -20,9 +20,6 @@ namespace WindAnalysis.Result
 
         public void GetResult(String reportName, ReportViewer reportViewer)
         {
-            // The prefix is copied per call, so the field stays the same across calls.
-            string reportPrefix = repDirHelperLocation;
-
             try
             {
                 string[] Names = Enum.GetNames(typeof(EnumReportClasses));
@@ -37,7 +34,7 @@ namespace WindAnalysis.Result
                         Assembly assembly = Assembly.GetExecutingAssembly();
                         // Get the Type for the class
 
-                        Type ReportClass = assembly.GetType(reportPrefix + Names[i].Trim() + "." + Names[i].Trim());
+                        Type ReportClass = assembly.GetType(repDirHelperLocation + Names[i].Trim() + "." + Names[i].Trim());
 
                         if (ReportClass == null)
                         {

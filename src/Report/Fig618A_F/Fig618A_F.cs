@@ -320,9 +320,8 @@ namespace WindAnalysis.Report.Fig618A_F
 
                     //------------------------------GET ARRAY INDEX--------------------------------
                     i = GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[check], 1, 1);
-                    // j is the next row above i, held at 7 at the top end; each table has seven
-                    // rows (0 to 6), so j is only in range while i stays at 5 or below, and 45 deg
-                    // is handled separately further down.
+                    // j is the next row above i, held at 7, the last of the seven rows counted
+                    // from 1; 45 deg is handled separately further down.
                     j = i == 7 ? 7 : i + 1;
                     k = GlobalData._GlobalReport.GetExactMatchIndex(RoofAngle, arrCn[check], 1, 1);
 

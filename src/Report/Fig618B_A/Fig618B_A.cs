@@ -312,8 +312,8 @@ namespace WindAnalysis.Report.Fig618B_A
 
         /// <summary>
         /// For each table, finds the two coefficients at the roof angle by linear interpolation
-        /// between the bracketing rows. Column 0 is the angle, and columns 1 and 2 are the two load
-        /// cases. The result is flat, with A then B for each table in turn.
+        /// between the bracketing rows. Column 0 is the angle, and columns 1 and 2 are windward and
+        /// leeward. The result is flat, with windward then leeward for each table in turn.
         /// </summary>
         private List<float> GetCn(float RoofAngle, float[][,] arrCn)
         {
@@ -331,7 +331,7 @@ namespace WindAnalysis.Report.Fig618B_A
                     indexMin = indexMax = 0;
                     indexMin = GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[i], 1, 1);
 
-                    // 7 is used as the upper clamp. The tables shown have 7 rows, indexes 0 to 6.
+                    // GetMatchIndex counts rows from 1, so 7, the last of the 7 rows, is the upper clamp.
                     indexMax = (indexMin == 7 ? 7 : indexMin + 1);
 
                     exactIndex = GlobalData._GlobalReport.GetExactMatchIndex(RoofAngle, arrCn[i], 1, 1);
@@ -419,8 +419,8 @@ namespace WindAnalysis.Report.Fig618B_A
         }
 
         /// <summary>
-        /// Row format is angle, load case A, load case B. Table 0 gives the windward rows and table
-        /// 1 the leeward rows, which matches the side order used above.
+        /// Row format is angle, windward, leeward. Table 0 gives the load case A rows and table 1
+        /// the load case B rows, which matches the row order used above.
         /// </summary>
         private float[][,] _arrClearFlow = {
                                      new float[,]{{0.0f,1.2f,0.3f},{7.5f ,1.1f ,-0.3f},  {15.0f ,1.1f ,-0.4f},{22.5f ,1.1f ,0.1f},{30.0f ,1.3f ,0.3f},

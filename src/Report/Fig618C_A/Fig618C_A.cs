@@ -300,8 +300,8 @@ namespace WindAnalysis.Report.Fig618C_A
                     roofangle_max_index = 0;
 
                     roofangle_min_index = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[arrindex], 1, 1);
-                    // Index 7 is past the last row of the seven-row tables, whose indices run 0 to
-                    // 6. Only the value returned by GetMatchIndex decides whether this is reached.
+                    // GetMatchIndex counts rows from 1, so 7 is the last row of the seven-row
+                    // tables and the upper index stays there.
                     roofangle_max_index = (roofangle_min_index == 7 ? 7 : roofangle_min_index + 1);
                     roofangle_exact_match_index = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetExactMatchIndex(RoofAngle, arrCn[arrindex], 1, 1);
 

@@ -404,8 +404,8 @@ namespace WindAnalysis.Report.Fig618C_B
                     i1 = 0;
                     i2 = 0;
                     i1 = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[k], 1, 1);
-                    // The tables have seven rows, indexed 0 to 6. The upper neighbour is one row
-                    // above the matched row unless i1 equals 7.
+                    // The tables have seven rows, counted from 1. The upper neighbour is one row
+                    // above the matched row unless i1 equals 7, the last row.
                     i2 = (i1 == 7) ? 7 : i1 + 1;
                     _ExactMatch = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetExactMatchIndex(RoofAngle, arrCn[k], 1, 1);
                     x1 = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetIndexValue(arrCn[k], (i1), 1, 1);

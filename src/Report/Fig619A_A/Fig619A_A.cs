@@ -312,8 +312,7 @@ namespace WindAnalysis.Report.Fig619A_A
 
                     int index = i_zone;
                     i_l = GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[index], 1, 1);
-                    // The upper row is capped at 5, but the tables have only five rows, indexed 0
-                    // to 4.
+                    // The upper row is capped at 5, the last of the five rows counted from 1.
                     i_h = i_l == 5 ? 5 : i_l + 1;
 
                     int exactMatch = GlobalData._GlobalReport.GetExactMatchIndex(RoofAngle, arrCn[index], 1, 1);

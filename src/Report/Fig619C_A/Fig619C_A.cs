@@ -507,7 +507,7 @@ namespace WindAnalysis.Report.Fig619C_A
                     // Lower bracketing row for the angle; the row after it is the upper bracket.
                     minMatchedIndex = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[arrZones[i]], 1, 1);
 
-                    // Caps the upper row at index 5, though each table has only rows 0 to 4.
+                    // Caps the upper row at 5, the last of the five rows counted from 1.
                     maxMatchedIndex = (minMatchedIndex == 5 ? 5 : minMatchedIndex + 1);
 
                     isMatched = WindAnalysis.WAnalysis.GlobalData._GlobalReport.GetExactMatchIndex(RoofAngle, arrCn[arrZones[i]], 1, 1);

@@ -359,7 +359,7 @@ namespace WindAnalysis.Report.Fig619C_F
 
 
                     I1 = WAnalysis.GlobalData._GlobalReport.GetMatchIndex(RoofAngle, arrCn[ZoneIndex], 1, 1);
-                    // Indexes run 0 to 4 (five angle rows), so the next row is I1 + 1.
+                    // Rows are counted from 1 (five angle rows), so the next row is I1 + 1, up to 5.
                     I2 = (I1 == 5) ? 5 : I1 + 1;
 
 

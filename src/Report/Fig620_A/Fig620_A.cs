@@ -585,30 +585,24 @@ namespace WindAnalysis.Report.Fig620_A
                 float C2 = (r == -1) ? GlobalData._GlobalReport.GetIndexValue(arrCaseAB[_jaggedArrIndex], w, 2, 1) : GlobalData._GlobalReport.GetIndexValue(arrCaseAB[_jaggedArrIndex], r, 2, 1);
                 cf.Add(C2);
                 //For Final Output
+                // This entry is filled for every aspect ratio: when the chain from GetCfC2 reaches
+                // this method with a ratio above 0.05, it is the table value that the next table
+                // blends from.
                 float Cf1 = 0f;
-                if (AspectRatio <= 0.05f)
+                // A clearance ratio of exactly 0 reads the last row (row 7, abscissa 0)
+                // directly. This avoids interpolating with equal bounds.
+                if (ClearanceRatio == 0)
                 {
-                    // A clearance ratio of exactly 0 reads the last row (row 7, abscissa 0)
-                    // directly. This avoids interpolating with equal bounds.
-                    if (ClearanceRatio == 0)
-                    {
-                        Cf1 = arrCaseAB[_jaggedArrIndex][7, 1];
-                    }
-                    else
-                    {
-                        // This is linear interpolation on clearance ratio between row x and row w.
-                        // For example, in table 0 a clearance ratio of 0.8 gives x=2 (0.9 → 1.85)
-                        // and w=3 (0.7 → 1.9). Then Cf1 = 0.1/0.2*(1.9-1.85)+1.85 = 1.875. When
-                        // the ratio equals a table value, r is used for C2. The zero case is
-                        // handled separately, because there x = w and A2 - A1 would be 0.
-                        Cf1 = (Math.Abs(ClearanceRatio - A1) / Math.Abs(A2 - A1) * (C2 - C1) + C1);
-                    }
+                    Cf1 = arrCaseAB[_jaggedArrIndex][7, 1];
                 }
                 else
                 {
-                    // When the chain from GetCfC2 reaches this method with a ratio above 0.05,
-                    // this entry is the table value that the next table blends from.
-                    Cf1 = (ClearanceRatio == 0) ? arrCaseAB[_jaggedArrIndex][7, 1] : (Math.Abs(ClearanceRatio - A1) / Math.Abs(A2 - A1) * (C2 - C1) + C1);
+                    // This is linear interpolation on clearance ratio between row x and row w.
+                    // For example, in table 0 a clearance ratio of 0.8 gives x=2 (0.9 → 1.85)
+                    // and w=3 (0.7 → 1.9). Then Cf1 = 0.1/0.2*(1.9-1.85)+1.85 = 1.875. When
+                    // the ratio equals a table value, r is used for C2. The zero case is
+                    // handled separately, because there x = w and A2 - A1 would be 0.
+                    Cf1 = (Math.Abs(ClearanceRatio - A1) / Math.Abs(A2 - A1) * (C2 - C1) + C1);
                 }
 
                 cf.Add(Cf1);

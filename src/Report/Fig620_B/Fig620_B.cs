@@ -1678,17 +1678,12 @@ namespace WindAnalysis.Report.Fig620_B
 
                 float ff15 = 0f;
 
-                if (AspectRatio <= 0.05f)
-                {
-                    // At zero clearance the last row is used directly, because the bracketing rows
-                    // would be equal and the interpolation would divide by zero.
-                    if (ClearanceRatio == 0)
-                        ff15 = arrCaseAB[i][7,1];
-                    else
-                        ff15 = ((((Math.Abs(ClearanceRatio - ff11)) / (Math.Abs(ff12 - ff11))) * (ff14 - ff13)) + ff13);
-                }
+                // At zero clearance the last row is used directly, because the bracketing rows
+                // would be equal and the interpolation would divide by zero.
+                if (ClearanceRatio == 0)
+                    ff15 = arrCaseAB[i][7,1];
                 else
-                    ff15 = (ClearanceRatio == 0) ? arrCaseAB[i][7,1] : ((((Math.Abs(ClearanceRatio - ff11)) / (Math.Abs(ff12 - ff11))) * (ff14 - ff13)) + ff13);
+                    ff15 = ((((Math.Abs(ClearanceRatio - ff11)) / (Math.Abs(ff12 - ff11))) * (ff14 - ff13)) + ff13);
                 // Other columns read this entry (index 2) as the value at the lower end of their
                 // aspect-ratio span, so it is filled for every B/s.
                 listValue.Add(ff15);

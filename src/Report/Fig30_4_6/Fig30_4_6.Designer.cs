@@ -63,9 +63,9 @@ namespace WindAnalysis.Report.Fig30_4_6
         int EnclosureClassificationSelectedIndex;
 
 
-        int D325; 
+        float D325; 
         int D320;
-        int F325;
+        float F325;
         int F320;
 
         int B159Index_B153_B157;
@@ -366,7 +366,7 @@ namespace WindAnalysis.Report.Fig30_4_6
                 });
                 objDesignWindPressure.Add(new Fig30_4_6_SubReport_DesignWindPressure_Fields()
                 {
-                    Zone = "3-Span A",
+                    Zone = "3-Span BCD",
                     Qh = pz,
                     GCpPlus = this.EPCGCpPlus3.ToString("N2"),
                     GCpMinus = this.EPCGCpMinus3.ToString("N2"),
@@ -380,7 +380,7 @@ namespace WindAnalysis.Report.Fig30_4_6
                     );
                 objDesignWindPressure.Add(new Fig30_4_6_SubReport_DesignWindPressure_Fields()
                 {
-                    Zone = "3-Span BCD",
+                    Zone = "3-Span A",
                     Qh = pz,
                     GCpPlus = this.EPCGCpPlus4.ToString("N2"),
                     GCpMinus = this.EPCGCpMinus4.ToString("N2"),
@@ -640,10 +640,10 @@ namespace WindAnalysis.Report.Fig30_4_6
             D160 = GlobalData._GlobalReport.GetVLookupValue(B160, _arrGCPZone5_Area, 3, 1);
             D159 = (D161 - D160) / (GlobalData._GlobalReport.GetLog(B161) - GlobalData._GlobalReport.GetLog(B160)) * (GlobalData._GlobalReport.GetLog(B159) - GlobalData._GlobalReport.GetLog(B160)) + D160;
 
-            D325 = Convert.ToInt32(_arrGCPZone3_Area[5, 2]);
+            D325 = Convert.ToSingle(_arrGCPZone3_Area[5, 2]);
             D320 = Convert.ToInt32(_arrGCPZone3_Area[0, 2]);
 
-            F325 = Convert.ToInt32(_arrGCPZone3_Area[5, 4]);
+            F325 = Convert.ToSingle(_arrGCPZone3_Area[5, 4]);
             F320 = Convert.ToInt32(_arrGCPZone3_Area[0, 4]);
 
             B302Index_B296_B300 = GlobalData._GlobalReport.GetMatchIndex(B302, _arrGCPZone1_Area, 1, 2);
@@ -670,7 +670,7 @@ namespace WindAnalysis.Report.Fig30_4_6
 
             F329 =GlobalData._GlobalReport.GetVLookupValue(B329, _arrGCPZone3_Area, F320, 2);
             F328 = GlobalData._GlobalReport.GetVLookupValue(B328, _arrGCPZone3_Area, F320, 2);
-            F327 = D327>=1000 ? F325 : (F329 - F328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328)) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + F328;
+            F327 = B327>=1000 ? F325 : (F329 - F328) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328)) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + F328;
             
             
             EPCGCpPlus1 = CalculateEPCGCpPlus1();
@@ -774,7 +774,7 @@ namespace WindAnalysis.Report.Fig30_4_6
 
             float N326 = GlobalData._GlobalReport.GetVLookupValue(B329, _arrGCPZone3_Area, N324, 2);
             float N327 = GlobalData._GlobalReport.GetVLookupValue(B328, _arrGCPZone3_Area, N324, 2);
-            float N328 = D327 >= 1000 ? N325 :
+            float N328 = B327 >= 1000 ? N325 :
                 (N326 - N327) / (GlobalData._GlobalReport.GetLog(B329) - GlobalData._GlobalReport.GetLog(B328)) * (GlobalData._GlobalReport.GetLog(B327) - GlobalData._GlobalReport.GetLog(B328)) + N327;
 
             float O326 = GlobalData._GlobalReport.GetVLookupValue(B329, _arrGCPZone3_Area, O324, 2);

@@ -52,8 +52,9 @@ namespace WindAnalysis.Report.Fig30_5_1
             {
                 float _roofAngle = 0;
                 // Convert.ToSingle throws FormatException if the roof angle text is not numeric.
-                // The angle must lie between 0 and 45 for the three roof entries to be added,
-                // which keeps the list at seven entries aligned with _lstLocation.
+                // An angle outside 0 to 45 is refused with a range error, so the three roof
+                // entries are always added and the list stays at seven entries aligned with
+                // _lstLocation.
                 _roofAngle = Convert.ToSingle(WindAnalysis.WAnalysis.GlobalData.F30_5_1_txtRoofAngle.Text);
 
                 // The slope bands are closed on the upper end. An angle of exactly 7 uses the 0 to
@@ -77,6 +78,8 @@ namespace WindAnalysis.Report.Fig30_5_1
                     _lstPNet30Plus.Add(GetRoofAngles_27_45_Zone2_P());
                     _lstPNet30Plus.Add(GetRoofAngles_27_45_Zone3_P());
                 }
+                else
+                    throw new WindAnalysis.ExceptionHandler.RangeErrorCustomException("Valid values are numbers from 0.00 to 45.00");
 
                 // Wall zones 4 and 5 do not depend on roof slope. They use the tables that extend
                 // to 500 area units.
@@ -116,13 +119,14 @@ namespace WindAnalysis.Report.Fig30_5_1
                     _lstPNet30Minus.Add(GetRoofAngles_27_45_Zone2_N());
                     _lstPNet30Minus.Add(GetRoofAngles_27_45_Zone3_N());
                 }
+                else
+                    throw new WindAnalysis.ExceptionHandler.RangeErrorCustomException("Valid values are numbers from 0.00 to 45.00");
 
                 _lstPNet30Minus.Add(GetWallZone4_N());
                 _lstPNet30Minus.Add(GetWallZone5_N());
 
                 // The overhang band is chosen on the same boundaries as the roof bands above. Any
-                // angle above 27 falls to the 27 to 45 overhang tables, including an angle above
-                // 45.
+                // angle above 27 falls to the 27 to 45 overhang tables.
                 if (_roofAngle <= 7)
                 {
                     _lstPNet30Minus.Add(GetOverhangZone2_0_7());

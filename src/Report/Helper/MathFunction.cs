@@ -293,10 +293,10 @@ namespace WindAnalysis.Report.Helper
 
         #region PurgeNumberFromArray
         /// <summary>
-        /// Builds a new array of the elements that differ from Number, keeping their order, with
-        /// one resize for each element kept.
+        /// Replaces the caller's array with a new array of the elements that differ from Number,
+        /// keeping their order, with one resize for each element kept.
         /// </summary>
-        public void PurgeNumberFromArray(double[] Array1, ref double Number)
+        public void PurgeNumberFromArray(ref double[] Array1, ref double Number)
         {
             try
             {

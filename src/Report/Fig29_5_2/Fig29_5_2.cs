@@ -487,9 +487,9 @@ namespace WindAnalysis.Report.Fig29_5_2
                 }
                 return Result;
             }
-            catch
+            catch (Exception ex)
             {
-                return Result = 0;
+                throw ex;
             }
         }   
         float[] Page5_GetDesignWindForcesShear(float[,] HeightArray)
